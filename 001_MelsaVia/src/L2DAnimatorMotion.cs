@@ -1,0 +1,46 @@
+using UnityEngine;
+
+/// <summary>
+/// L2D animator motion.
+/// </summary>
+public abstract class L2DAnimatorMotion
+{
+	#region プロパティ
+
+	public abstract string name{ get; }
+
+	#endregion
+
+	#region メソッド
+
+	public static string Translate( UnityEngine.Motion motion )
+	{
+		// Only AnimationClip motions get a type name; any other motion yields null.
+		if( motion is AnimationClip ){
+			return typeof( AnimationClip ).Name;
+		}
+		return null;
+	}
+
+	public static int Build( L2DAnimatorController.SerializedData serializedData, UnityEngine.Motion motion )
+	{
+		if( motion is AnimationClip ){
+			return Build( serializedData, (AnimationClip)motion );
+		}
+
+		// A motion that is not an AnimationClip yields index 0.
+		return 0;
+	}
+
+	public static L2DAnimatorMotion Connect( L2DAnimatorController.DeserializedData deserializedData, string motionType, int motionIndex )
+	{
+		// Must match the name given by Translate, or the motion links to null.
+		if( motionType == typeof( AnimationClip ).Name ){
+			return L2DAnimatorAnimationClip.Connect( deserializedData, motionIndex );
+		}
+
+		return null;
+	}
+
+	#endregion
+}

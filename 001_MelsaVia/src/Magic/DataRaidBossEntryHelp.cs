@@ -1,0 +1,11 @@
+using System;
+using Aries.Common;
+
+namespace Magic
+{
+    [Serializable]
+    [MsgpackTypemap]
+    public class DataRaidBossEntryHelp : DataRaidBoss
+    {
+    } //class DataRaidBossEntryHelp
+} //namespace Magic

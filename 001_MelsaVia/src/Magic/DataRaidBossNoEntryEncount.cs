@@ -1,0 +1,11 @@
+using System;
+using Aries.Common;
+
+namespace Magic
+{
+    [Serializable]
+    [MsgpackTypemap]
+    public class DataRaidBossNoEntryEncount : DataRaidBoss
+    {
+    } //class DataRaidBossNoEntryEncount
+} //namespace Magic

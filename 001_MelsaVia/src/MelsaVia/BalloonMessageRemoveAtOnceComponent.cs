@@ -1,0 +1,15 @@
+using UnityEngine;
+using UnityEngine.UI;
+using LitJson;
+
+namespace MelsaVia
+{
+	/// <summary>
+	/// Destroys the named balloon message immediately, with no out animation.
+	/// </summary>
+	public class BalloonMessageRemoveAtOnceComponent : DestroyAtOnceComponent<BalloonMessageObject>
+    {
+		public BalloonMessageRemoveAtOnceComponent(Processor processor, Config config, BalloonMessageRemoveAtOnceParameter parameter)
+			: base(processor, config, parameter) { }
+	}
+}

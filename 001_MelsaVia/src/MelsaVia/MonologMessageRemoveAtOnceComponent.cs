@@ -1,0 +1,15 @@
+using UnityEngine;
+using UnityEngine.UI;
+using LitJson;
+
+namespace MelsaVia
+{
+	/// <summary>
+	/// Destroys the named monologue box immediately.
+	/// </summary>
+	public class MonologMessageRemoveAtOnceComponent : DestroyAtOnceComponent<MonologMessageObject>
+    {
+		public MonologMessageRemoveAtOnceComponent(Processor processor, Config config, MonologMessageRemoveAtOnceParameter parameter)
+			: base(processor, config, parameter) { }
+	}
+}
