@@ -1,6 +1,5 @@
 using Aries.Common;
 using Arbor;
-using GameDataStore;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Arbor;
-using WWWLib;
 using LANVETIALib;
 using MagicUIGroup;
 using System.Collections;

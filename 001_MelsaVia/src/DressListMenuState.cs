@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Arbor;
-using WWWLib;
 using LANVETIALib;
 using MagicUIGroup;
 using System.Collections;

@@ -1,5 +1,4 @@
 using Magic;
-using Magic.Type;
 using LANVETIALib;
 
 /// <summary>

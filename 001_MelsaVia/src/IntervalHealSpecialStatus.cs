@@ -6,9 +6,9 @@ using SmaburaDefines;
 /// </summary>
 public class IntervalHealSpecialStatus : SpecialStatus
 {
-	private WFSLib.FloatMemoryScrambler intervalTime = new WFSLib.FloatMemoryScrambler();
+	private LANVETIALib.FloatMemoryScrambler intervalTime = new LANVETIALib.FloatMemoryScrambler();
 	private int attackId;
-	private WFSLib.FloatMemoryScrambler lastAttackTime = new WFSLib.FloatMemoryScrambler();
+	private LANVETIALib.FloatMemoryScrambler lastAttackTime = new LANVETIALib.FloatMemoryScrambler();
 	private int effectSubject;
 	private float upRate;
 	private MasterAttack.Param attackParam;
@@ -21,7 +21,7 @@ public class IntervalHealSpecialStatus : SpecialStatus
 		effectSubject = masterSpecialStatus.effectSubject;
 		this.upRate = upRate;
 
-		if (!WFSLib.InvariablyStaticMonoBehaviour<MasterLoader>.Instance.masterAttack.TryGetValue(this.attackId, out this.attackParam))
+		if (!LANVETIALib.InvariablyStaticMonoBehaviour<MasterLoader>.Instance.masterAttack.TryGetValue(this.attackId, out this.attackParam))
 		{
 			Logger.LogError("攻撃Masterが見つかりませんでした. IntervalHealSpecialStatus {0}", attackId);
 			return;

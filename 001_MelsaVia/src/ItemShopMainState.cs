@@ -105,14 +105,14 @@ public class ItemShopMainState : GenericMagicStateBehaviour<ItemShopState>
 		parent.selectedItemIndex = selectedItemIndex;
         parent.savelistNum = parent.itemDataList.Count;
 
-		MasterItemShop.Param itemShopParam = WFSLib.InvariablyStaticMonoBehaviour<MasterLoader>.Instance.ItemShop.param.Find((MasterItemShop.Param x) => {
+		MasterItemShop.Param itemShopParam = LANVETIALib.InvariablyStaticMonoBehaviour<MasterLoader>.Instance.ItemShop.param.Find((MasterItemShop.Param x) => {
 			return x.masterItemShopId == parent.itemDataList[selectedItemIndex].masterItemShopId;
 		});
 
 		// The schedule is checked again at tap time because it may have ended since the list was
 		// built.
 		if (itemShopParam.masterScheduleId != 0 &&
-            !ScheduleUtility.IsTimeInSchedule(Magic.Time.GetCurrentTime(), WFSLib.InvariablyStaticMonoBehaviour<MasterLoader>.Instance.masterSchedule[itemShopParam.masterScheduleId])
+            !ScheduleUtility.IsTimeInSchedule(Magic.Time.GetCurrentTime(), LANVETIALib.InvariablyStaticMonoBehaviour<MasterLoader>.Instance.masterSchedule[itemShopParam.masterScheduleId])
         ){
 
 			showTimeOutWarning();
@@ -137,7 +137,7 @@ public class ItemShopMainState : GenericMagicStateBehaviour<ItemShopState>
 	            parent.saveScrollClipOffset  = parent.uiIsDialog.GetScrollViewClipOffset();
 
 				if (itemShopParam.masterScheduleId != 0 &&
-	                !ScheduleUtility.IsTimeInSchedule(Magic.Time.GetCurrentTime(), WFSLib.InvariablyStaticMonoBehaviour<MasterLoader>.Instance.masterSchedule[itemShopParam.masterScheduleId])
+	                !ScheduleUtility.IsTimeInSchedule(Magic.Time.GetCurrentTime(), LANVETIALib.InvariablyStaticMonoBehaviour<MasterLoader>.Instance.masterSchedule[itemShopParam.masterScheduleId])
 	            ){
 					showTimeOutWarning();
 				}else{

@@ -63,7 +63,7 @@ public class ItemShopPurchaseState : GenericMagicStateBehaviour<ItemShopState>, 
 
 
         //交換完了しました。OK押して次の画面に行ってもらいましょう。
-        var param = WFSLib.InvariablyStaticMonoBehaviour<MasterLoader>.Instance.ItemShop.param.Find(x =>
+        var param = LANVETIALib.InvariablyStaticMonoBehaviour<MasterLoader>.Instance.ItemShop.param.Find(x =>
             x.masterItemShopId == parent.itemDataList[parent.selectedItemIndex].masterItemShopId);
 
         // The wording defaults to "purchased"; any currency other than item id 4000 switches it to

@@ -612,7 +612,7 @@ public class ItemShopState : MagicStateBehaviour
             new List<Magic.DataItemShop>(
                 SingletonMonoBehaviour<MemoryDataStore>.Instance.GetModel<Magic.DataItemShop[]>());
 
-		foreach(var item in WFSLib.InvariablyStaticMonoBehaviour<MasterLoader>.Instance.ItemShop.param)
+		foreach(var item in LANVETIALib.InvariablyStaticMonoBehaviour<MasterLoader>.Instance.ItemShop.param)
 		{
             if (item.itemShopGroupId != selectItemShopGroupId)
             {
@@ -641,7 +641,7 @@ public class ItemShopState : MagicStateBehaviour
 			System.DateTime now = Magic.Time.GetCurrentTime();
 			// Schedule id 0 means the item is always on sale.
 			if (item.masterScheduleId == 0 ||
-				ScheduleUtility.IsTimeInSchedule(now, WFSLib.InvariablyStaticMonoBehaviour<MasterLoader>.Instance.masterSchedule[item.masterScheduleId])
+				ScheduleUtility.IsTimeInSchedule(now, LANVETIALib.InvariablyStaticMonoBehaviour<MasterLoader>.Instance.masterSchedule[item.masterScheduleId])
 			)
 			{
 				UIIsDialog.Item uiIsDialogItem = new UIIsDialog.Item();
@@ -663,9 +663,9 @@ public class ItemShopState : MagicStateBehaviour
                 // 交換所で使用するアイテムのイメージ
 				uiIsDialogItem.isUseItemHC = item.currencyItemId == 4000 ? true : false;
 
-				if( WFSLib.InvariablyStaticMonoBehaviour<MasterLoader>.Instance.masterItem.ContainsKey(item.currencyItemId) )
+				if( LANVETIALib.InvariablyStaticMonoBehaviour<MasterLoader>.Instance.masterItem.ContainsKey(item.currencyItemId) )
 				{
-					MasterItem.Param useItem = WFSLib.InvariablyStaticMonoBehaviour<MasterLoader>.Instance.masterItem[item.currencyItemId];
+					MasterItem.Param useItem = LANVETIALib.InvariablyStaticMonoBehaviour<MasterLoader>.Instance.masterItem[item.currencyItemId];
 					uiIsDialogItem.useItemAssetId = useItem.assetId;
 					uiIsDialogItem.useItemName = useItem.itemName;
 
@@ -720,7 +720,7 @@ public class ItemShopState : MagicStateBehaviour
                 uiIsDialogItem.masterItemShopId = item.masterItemShopId;
 
 				if (item.masterScheduleId != 0) {
-					MasterSchedule.Param schedule = WFSLib.InvariablyStaticMonoBehaviour<MasterLoader>.Instance.masterSchedule[item.masterScheduleId];
+					MasterSchedule.Param schedule = LANVETIALib.InvariablyStaticMonoBehaviour<MasterLoader>.Instance.masterSchedule[item.masterScheduleId];
 					// A schedule with several parts is swapped for the part active now. If none is
 					// active, no time left is shown.
 					if (ScheduleUtility.isMultipleSchedule(schedule)) {

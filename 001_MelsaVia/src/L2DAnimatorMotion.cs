@@ -25,7 +25,13 @@ public abstract class L2DAnimatorMotion
 	public static int Build( L2DAnimatorController.SerializedData serializedData, UnityEngine.Motion motion )
 	{
 		if( motion is AnimationClip ){
-			return Build( serializedData, (AnimationClip)motion );
+			AnimationClip animationClip = (AnimationClip)motion;
+			L2DAnimatorAnimationClip.SerializedData clipData = new L2DAnimatorAnimationClip.SerializedData();
+			clipData.name = animationClip.name;
+			clipData.frameRate = animationClip.frameRate;
+			clipData.length = animationClip.length;
+			serializedData.animationClips.Add( clipData );
+			return serializedData.animationClips.Count - 1;
 		}
 
 		// A motion that is not an AnimationClip yields index 0.

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using Aries.Common;
 using Magic;
-using WFSLib;
+using LANVETIALib;
 
 /// <summary>
 /// ノベル(ADV)シナリオの読み込みと開始を管理

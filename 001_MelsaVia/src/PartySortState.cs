@@ -1,7 +1,5 @@
 using UnityEngine;
 using Arbor;
-using Aries.Unit;
-using TouchScrollByUU;
 using Magic;
 
 [AddBehaviourMenu("Magic/Party/PartySortState")]

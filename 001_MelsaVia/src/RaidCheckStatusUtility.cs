@@ -2,7 +2,6 @@ using Magic;
 using System.Collections.Generic;
 using System;
 using UnityEngine;
-using Aries;
 using Aries.Common;
 using NGUIComponents;
 using LANVETIALib;

@@ -1,7 +1,6 @@
 using Magic;
 using System.Collections.Generic;
 using UnityEngine;
-using Aries;
 using Aries.Common;
 using NGUIComponents;
 using LANVETIALib;

@@ -1,8 +1,6 @@
 using UnityEngine;
-using TouchScrollByUU;
 using Magic;
 using NGUIComponents;
-using Aries.Unit;
 
 /// <summary>
 /// Debug screen with no members of its own; all behaviour comes from UIClassBase.

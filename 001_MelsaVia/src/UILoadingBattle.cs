@@ -1,6 +1,5 @@
 using System;
 using MagicUI;
-using Module.Storage.Master;
 using NGUIComponents;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using Aries;
 using Aries.Http;
 
 

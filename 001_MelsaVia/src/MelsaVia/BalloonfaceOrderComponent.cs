@@ -1,5 +1,4 @@
 using LitJson;
-using StoryEvent;
 using UnityEngine;
 using UnityEngine.UI;
 
