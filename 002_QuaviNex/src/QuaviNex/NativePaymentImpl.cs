@@ -86,6 +86,10 @@ namespace QuaviNex
 			registerCallback<MigrationCodeVerifyResult> ("verifyMigrationCode", onSuccess, onFailure,
 			                                            (json) => { return new MigrationCodeVerifyResult(json); });
 		}
+		public override void registerMigrationUserAccount (string account, string password, Action onSuccess, Action<int, string> onFailure)
+		{
+			registerCallback ("registerMigrationUserAccount", onSuccess, onFailure);
+		}
 		public override void verifyMigrationUserAccount (
 			string account,
 			string password,
@@ -239,6 +243,11 @@ namespace QuaviNex
 					var table = MiniJSON.JsonDecode (json) as Hashtable;
 					// A missing "country_code" gives null to onSuccess.
 					return table ["country_code"] as string; });
+		}
+
+		public override void updateUserToken (Action onSuccess, Action<int, string> onFailure)
+		{
+			registerCallback ("updateUserToken", onSuccess, onFailure);
 		}
 
 		// Settings : Purchase Lock

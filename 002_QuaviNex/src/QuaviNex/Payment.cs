@@ -4,6 +4,7 @@ using QuaviNex;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using GGLVendor;
 
 namespace QuaviNex
 {
