@@ -233,7 +233,7 @@ namespace MagicUIGroup
                 shadowTweenList = new List<ShadowTweenInfo>();
             }
             currentGauge.imgMdAtt.assetId = (int)mbAttId;
-            if(mbAttId == BattleAttribute.NONE) currentGauge.imgMdAtt.transform.parent.gameObject.SetActive(false);
+            if(mbAttId == BattleAttribute.None) currentGauge.imgMdAtt.transform.parent.gameObject.SetActive(false);
             maxGaugeWidth = currentGauge.gaugeInit.width;
             var item = currentGauge.gaugeInit.GetAtlasSprite();
             // The narrowest drawable width is twice the left border of the sprite, so a

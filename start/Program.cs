@@ -1,0 +1,61 @@
+// The host (no Unity counterpart): loads a scene, runs the frame loop, reads `tap NAME`, `wait N` and `show` lines from
+// standard input and after each runs frames until nothing is pending, then prints the screen (Debug.Log goes to stdout).
+using System;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+
+namespace Start
+{
+	public static class Program
+	{
+		const int MaxFrames = 300;
+
+		public static int Main(string[] args)
+		{
+			if (args.Length != 1)
+			{
+				Console.Error.WriteLine("usage: dotnet run --project start -- SCENE.json");
+				return 2;
+			}
+			Console.OutputEncoding = Encoding.UTF8;
+			// The scene names the game's components by type name; their assembly must be loaded to be found.
+			Assembly.Load("MelsaVia");
+			// The game-server (stubs/GameServer) and billing (stubs/Billing) stand-ins start here once they are in.
+			Prefab.LoadScene(args[0]);
+			Settle();
+			string line;
+			while ((line = Console.ReadLine()) != null)
+			{
+				string[] words = line.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
+				if (words.Length == 0) continue;
+				if (words[0] == "tap" && words.Length == 2) Tap(words[1]);
+				else if (words[0] == "wait" && words.Length == 2 && int.TryParse(words[1], out int frames)) Host.Run(frames);
+				else if (words[0] != "show")
+				{
+					Console.WriteLine("? tap NAME | wait N | show");
+					continue;
+				}
+				Settle();
+			}
+			return 0;
+		}
+
+		/// <summary>Sends OnClick to the active object of that name (breadth first from the scene roots).</summary>
+		static void Tap(string name)
+		{
+			GameObject go = GameObject.Find(name);
+			if (go == null) Console.WriteLine("no active object " + name);
+			else go.SendMessage("OnClick");
+		}
+
+		/// <summary>Runs a frame, then more until nothing is pending (at most MaxFrames), and prints the screen.</summary>
+		static void Settle()
+		{
+			Host.Step();
+			for (int i = 1; i < MaxFrames && Host.IsPending; i++) Host.Step();
+			Console.WriteLine("--- screen");
+			foreach (string text in UILabel.ScreenLines()) Console.WriteLine(text);
+		}
+	}
+}
