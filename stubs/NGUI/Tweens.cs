@@ -1,4 +1,4 @@
-// Stand-in for NGUI's tweens (UITweener, TweenAlpha, TweenScale, TweenPosition, TweenWidth, TweenFill): an enabled tween runs
+// Stand-in for NGUI's tweens (UITweener, TweenAlpha, TweenScale, TweenWidth, TweenFill): an enabled tween runs
 // over delay + duration seconds of loop time, sets its value each frame, then disables itself and runs onFinished.
 using System;
 using System.Collections.Generic;
@@ -108,14 +108,6 @@ public class TweenScale : UITweener
 	public Vector3 to = Vector3.one;
 
 	protected override void OnUpdate(float f) { transform.localScale = Vector3.Lerp(from, to, f); }
-}
-
-public class TweenPosition : UITweener
-{
-	public Vector3 from;
-	public Vector3 to;
-
-	protected override void OnUpdate(float f) { transform.localPosition = Vector3.Lerp(from, to, f); }
 }
 
 public class TweenWidth : UITweener

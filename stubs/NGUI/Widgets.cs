@@ -59,7 +59,7 @@ public class UISprite : UIBasicSprite
 {
 	public string spriteName;
 	/// <summary>What the atlas holds for this sprite (set in the prefab).</summary>
-	[SerializeField] UISpriteData atlasSprite;
+	[SerializeField] UISpriteData atlasSprite = new UISpriteData();
 
 	public UISpriteData GetAtlasSprite() { return atlasSprite; }
 }

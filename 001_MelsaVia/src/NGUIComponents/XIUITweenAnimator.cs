@@ -17,8 +17,6 @@ namespace NGUIComponents
 
 		public TweenScale ScaleAnimator { get { return Tween<TweenScale>(); } }
 
-		public TweenPosition PositionAnimator { get { return Tween<TweenPosition>(); } }
-
 		private T Tween<T>() where T : UITweener
 		{
 			T tween = GetComponent<T>();
