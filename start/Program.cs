@@ -21,7 +21,8 @@ namespace Start
 			Console.OutputEncoding = Encoding.UTF8;
 			// The scene names the game's components by type name; their assembly must be loaded to be found.
 			Assembly.Load("MelsaVia");
-			// The game-server (stubs/GameServer) and billing (stubs/Billing) stand-ins start here once they are in.
+			// The billing stand-in answers the payment plugin's Java calls; the game-server stand-in starts here once it is in.
+			Billing.PaymentPlugin.Register();
 			Prefab.LoadScene(args[0]);
 			Settle();
 			string line;
