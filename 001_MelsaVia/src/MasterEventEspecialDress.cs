@@ -68,6 +68,16 @@ public class MasterEventEspecialDress : IMaster<MasterEventEspecialDress.Param>
         }
     }
 
+    /// <summary>
+    /// Param.valueType: what a row's points count for; 1 is the raid point, as HasRaidPointFromMasterBattleId reads it.
+    /// </summary>
+    public enum ValueType
+    {
+        None,
+        InregularBattle,
+        StampCampBattle,
+    }
+
     [Serializable]
     public class Param
     {

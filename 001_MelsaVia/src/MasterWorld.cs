@@ -26,7 +26,7 @@ public class MasterWorld
 	public enum EventType
 	{
 		SCHEDULE,
-		MAIN,
+		MAIN_STORY,
 		Ranking,
 		Raid,
 	}

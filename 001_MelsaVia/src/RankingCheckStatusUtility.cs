@@ -2,7 +2,6 @@ using Magic;
 using System.Collections.Generic;
 using UnityEngine;
 using Aries.Common;
-using NGUIComponents;
 using LANVETIALib;
 using Time = Magic.Time;
 

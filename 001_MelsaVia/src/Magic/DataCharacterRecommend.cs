@@ -1,0 +1,14 @@
+using System;
+using Aries.Common;
+
+namespace Magic
+{
+    /// <summary>
+    /// Same shape, for a recommended user.
+    /// </summary>
+    [Serializable]
+    [MsgpackTypemap]
+    public class DataCharacterRecommend : DataCharacter
+    {
+    } //class DataCharacterRecommend
+} //namespace Magic

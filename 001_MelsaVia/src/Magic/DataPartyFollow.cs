@@ -1,0 +1,14 @@
+using System;
+using Aries.Common;
+
+namespace Magic
+{
+    /// <summary>
+    /// Same shape, for a followed user.
+    /// </summary>
+    [Serializable]
+    [MsgpackTypemap]
+    public class DataPartyFollow : DataParty
+    {
+    } //class DataPartyFollow
+} //namespace Magic

@@ -1,0 +1,14 @@
+using System;
+using Aries.Common;
+
+namespace Magic
+{
+    /// <summary>
+    /// Same shape, for a follower.
+    /// </summary>
+    [Serializable]
+    [MsgpackTypemap]
+    public class DataPartyFollower : DataParty
+    {
+    } //class DataPartyFollower
+} //namespace Magic

@@ -1,0 +1,9 @@
+namespace Magic
+{
+	/// <summary>
+	/// Base of every response.
+	/// </summary>
+	public class MagicResBase
+	{
+	}
+}

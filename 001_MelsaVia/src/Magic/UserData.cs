@@ -1,0 +1,13 @@
+namespace Magic
+{
+    /// <summary>
+    /// Another player as the battle screens show them, with the follow relation either way.
+    /// </summary>
+    public class UserData
+    {
+        public DataUser dataUser;
+        public DataUserGame dataUserGame;
+        public DataFollow dataFollow;
+        public DataFollower dataFollower;
+    } //class UserData
+} //namespace Magic
