@@ -47,11 +47,11 @@ namespace Magic
         /// </summary>
         public override void Init()
         {
-            // The reply goes to OnSuccess; the logical error handler given to the constructor is
-            // kept in a field but is not passed here.
+            // The reply goes to OnSuccess; a logical error goes to the handler given to the
+            // constructor.
             connections = new List<Connection>
             {
-                SignedMsgPackDataAPI.Post<DataRaidPrepareRequest, DataRaidPrepareResponse>(GlobalDefine.CreateConnectionApiUrl(ROOTING), _requestData, OnSuccess)
+                SignedMsgPackDataAPI.Post<DataRaidPrepareRequest, DataRaidPrepareResponse>(GlobalDefine.CreateConnectionApiUrl(ROOTING), _requestData, OnSuccess, _onLogicalError)
             };
         }
 

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Reflection;
 using Aries.Http;
 using MessagePack;
 using MessagePack.Resolvers;
@@ -6,7 +8,8 @@ using MessagePack.Resolvers;
 namespace Magic
 {
 	/// <summary>
-	/// Requests and replies as MessagePack maps keyed by field name.
+	/// Requests and replies as MessagePack maps keyed by field name. A request is sent as the map
+	/// of its public fields, so its constructors need not match them.
 	/// </summary>
 	public static class SignedMsgPackDataAPI
 	{
@@ -20,7 +23,12 @@ namespace Magic
 			where TRes : MagicResBase
 		{
 			MessagePackSerializerOptions options = ContractlessStandardResolver.Options;
-			return new Connection(url, MessagePackSerializer.Serialize(request, options), (status, body) =>
+			Dictionary<string, object> fields = new Dictionary<string, object>();
+			foreach (FieldInfo field in typeof(TReq).GetFields(BindingFlags.Public | BindingFlags.Instance))
+			{
+				fields[field.Name] = field.GetValue(request);
+			}
+			return new Connection(url, MessagePackSerializer.Serialize(fields, options), (status, body) =>
 			{
 				TRes response = body.Length == 0 ? null : MessagePackSerializer.Deserialize<TRes>(body, options);
 				if (status == 200)
