@@ -69,7 +69,8 @@ public class MasterEventEspecialDress : IMaster<MasterEventEspecialDress.Param>
     }
 
     /// <summary>
-    /// Param.valueType: what a row's points count for; 1 is the raid point, as HasRaidPointFromMasterBattleId reads it.
+    /// Param.valueType: what a row's points count for; 1 is the raid point, as
+    /// HasRaidPointFromMasterBattleId reads it.
     /// </summary>
     public enum ValueType
     {

@@ -6,6 +6,7 @@ namespace Magic
     public class ResultDataQuestState
     {
         public int masterQuestId;
+        public int difficultyType;
         public int state;
     } //class ResultDataQuestState
 } //namespace Magic
