@@ -9,14 +9,13 @@ public class BattleGameLoseCheckHasGem : StateBehaviour
 
 	public override void OnStateBegin()
 	{
-        // Both branches take useGemStateLink, so noGemStateLink is never reached from here.
         if (LANVETIALib.StaticMonoBehaviour<BattleMain>.Instance.totalGem >= MasterParameterUtility.continueBattleGem)
         {
             Transition(this.useGemStateLink, true);
         }
         else
         {
-            Transition(this.useGemStateLink, true);
+            Transition(this.noGemStateLink, true);
         }
 		
 		base.OnStateBegin();

@@ -36,7 +36,7 @@ public class BattleGameResultFriendDialogState : GenericMagicStateBehaviour<Batt
 			// 自動承認OFF
 			if (followRequestInfo == null || followRequestInfo.isFollow != 0)
 			{
-				IBattleGameStateParameter parameter = this.parent.parent.parentBehaviour as IBattleGameStateParameter;
+				IBattleGameStateParamater parameter = this.parent.parent.parentBehaviour as IBattleGameStateParamater;
 				if (parameter != null)
 				{
 					helperUserData = parameter.selectedHelperUserData;
@@ -104,7 +104,7 @@ public class BattleGameResultFriendDialogState : GenericMagicStateBehaviour<Batt
 	private IEnumerator Initialize()
 	{
 		// The view can only be added once the common UI has finished loading.
-		while (module.isUILoaded == false)
+		while (module.isCommonLoaded == false)
 		{
 			yield return null;
 		}

@@ -29,6 +29,7 @@ public class MasterLoader : InvariablyStaticMonoBehaviour<MasterLoader>
 	public MasterBattleOpenTrigger BattleOpenTrigger { get { return Table<MasterBattleOpenTrigger>(); } }
 	public MasterBattlePrison BattlePrison { get { return Table<MasterBattlePrison>(); } }
 	public MasterBattleStartCondition BattleStartCondition { get { return Table<MasterBattleStartCondition>(); } }
+	public MasterCommonConfig CommonConfig { get { return Table<MasterCommonConfig>(); } }
 	public MasterCharacterReaction CharacterReaction { get { return Table<MasterCharacterReaction>(); } }
 	public MasterCharacterTalk CharacterTalk { get { return Table<MasterCharacterTalk>(); } }
 	public MasterDress Dress { get { return Table<MasterDress>(); } }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace CriComponent
 {
-	public enum SoundType { SE }
+	public enum SoundType { SE, BGM }
 
 	/// <summary>A sound started by Play; Stop ends it.</summary>
 	public class SoundHandle

@@ -67,6 +67,8 @@ public class UISprite : UIBasicSprite
 public class UIPanel : UIRect
 {
 	public Vector2 clipOffset;
+	public int depth;
+	public int sortingOrder;
 }
 
 public class UIGrid : MonoBehaviour

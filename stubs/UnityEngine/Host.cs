@@ -52,6 +52,8 @@ namespace UnityEngine
 
 		public static void Step()
 		{
+			// As in Unity, a coroutine started during this frame resumes from the next one.
+			var resuming = coroutines.ToArray();
 			int count = posted.Count;
 			for (int i = 0; i < count && posted.TryDequeue(out var action); i++) action();
 
@@ -75,7 +77,7 @@ namespace UnityEngine
 				if (!mb.destroyed && mb.isActiveAndEnabled) Messages.Invoke(mb, "Update", null);
 			}
 
-			foreach (var co in coroutines.ToArray())
+			foreach (var co in resuming)
 			{
 				if (co.owner.destroyed || !co.owner.gameObject.activeInHierarchy) co.Stop();
 				else co.Tick();
