@@ -10,7 +10,7 @@ namespace MelsaVia
 			: base(processor, config, parameter) { }
 
 		/// <summary>
-		/// Replaces the base start, so only the wrapped text is added here.
+		/// Replaces the base start, so only the wrapped text is added here; then the script goes on.
 		/// </summary>
 		public override void Start()
 		{
@@ -21,6 +21,7 @@ namespace MelsaVia
                 var text = "[4D2C03]" + message + "[-]";
                 instance.AddMessage(text);
             }
+			MoveNext();
 		}
 	}
 }

@@ -22,12 +22,12 @@ namespace MelsaVia
 		{
 			base.Start();
 			SoundPlayerVoiceObject obj = processor.GetInstance<SoundPlayerVoiceObject>(name);
-			// The scenario advances only when the named Voice object exists.
 			if (obj != null)
 			{
 				obj.Stop();
-				MoveNext();
 			}
+			// Always runs, even when no object is found.
+			MoveNext();
 		}
 	}
 }

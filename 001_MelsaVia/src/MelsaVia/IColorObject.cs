@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace MelsaVia
+{
+	public interface IColorObject
+	{
+		Color color { get; set; }
+	}
+}

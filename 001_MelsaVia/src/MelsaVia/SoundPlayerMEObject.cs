@@ -1,0 +1,9 @@
+namespace MelsaVia
+{
+	/// <summary>
+	/// A player of music effects (short jingles).
+	/// </summary>
+	public class SoundPlayerMEObject : ScenarioObject
+	{
+	}
+}

@@ -1,0 +1,9 @@
+namespace MelsaVia
+{
+	/// <summary>
+	/// A player of sound effects.
+	/// </summary>
+	public class SoundPlayerSEObject : ScenarioObject
+	{
+	}
+}

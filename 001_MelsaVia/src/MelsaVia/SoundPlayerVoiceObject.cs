@@ -1,0 +1,27 @@
+using CriComponent;
+
+namespace MelsaVia
+{
+	/// <summary>
+	/// Plays one voice at a time.
+	/// </summary>
+	public class SoundPlayerVoiceObject : ScenarioObject
+	{
+		private SoundHandle handle;
+
+		public void Play(string soundKey)
+		{
+			Stop();
+			handle = SoundManager.Play(SoundType.VOICE, soundKey);
+		}
+
+		public void Stop()
+		{
+			if (handle != null)
+			{
+				handle.Stop();
+				handle = null;
+			}
+		}
+	}
+}
