@@ -5,7 +5,7 @@ using UnityEngine;
 namespace MelsaVia
 {
 	/// <summary>
-	/// A box of text lines. The reader is waited for whenever text comes into view: when the box is
+	/// A box of text lines, shown by a label. The reader is waited for whenever text comes into view: when the box is
 	/// shown, or when a line is added to a box already shown.
 	/// </summary>
 	public abstract class MessageObject : ScenarioObject, IMessageObject, IAlphaInOutObject, IColorObject
@@ -14,8 +14,18 @@ namespace MelsaVia
 		public const float animationTime = 0.3f;
 
 		private readonly List<string> messages = new List<string>();
+		private Color textColor = Color.white;
+		private UILabel label;
 
-		public Color color { get; set; } = Color.white;
+		public Color color
+		{
+			get { return textColor; }
+			set
+			{
+				textColor = value;
+				Refresh();
+			}
+		}
 
 		/// <summary>The lines as shown, one a line</summary>
 		public string text
@@ -23,10 +33,26 @@ namespace MelsaVia
 			get { return string.Join("\n", messages); }
 		}
 
+		public override void Initialize(Processor processor, IInstantiateComponent component)
+		{
+			label = new GameObject("label").AddComponent<UILabel>();
+			label.transform.SetParent(transform, false);
+			base.Initialize(processor, component);
+		}
+
+		/// <summary>The label shows the lines in the colour, and is hidden while the box is.</summary>
+		protected override void Refresh()
+		{
+			label.text = text;
+			label.color = textColor;
+			label.alpha = alpha;
+			label.gameObject.SetActive(alpha > 0f);
+		}
+
 		public void AddMessage(string message)
 		{
 			messages.Add(message);
-			OnAlpha();
+			Refresh();
 			if (alpha > 0f)
 			{
 				processor.WaitInput();

@@ -20,7 +20,7 @@ namespace MelsaVia
 		{
 			this.processor = processor;
 			alpha = startAlpha;
-			OnAlpha();
+			Refresh();
 		}
 
 		/// <summary>Alpha when made: shown</summary>
@@ -45,19 +45,19 @@ namespace MelsaVia
 			for (float t = 0f; t < time; t += Time.deltaTime)
 			{
 				alpha = Mathf.Lerp(from, to, t / time);
-				OnAlpha();
+				Refresh();
 				yield return null;
 			}
 			alpha = to;
-			OnAlpha();
+			Refresh();
 			if (callback != null)
 			{
 				callback();
 			}
 		}
 
-		/// <summary>Shows the alpha now set.</summary>
-		protected virtual void OnAlpha()
+		/// <summary>Shows the object as it now is (its alpha...).</summary>
+		protected virtual void Refresh()
 		{
 		}
 	}
