@@ -8,6 +8,13 @@ namespace Tests.Scenario
 	/// <summary>Writes a script of rows and plays it on a processor made by the Device.</summary>
 	public abstract class ScenarioTest : EngineTest
 	{
+		protected ScenarioTest()
+		{
+			// This test's files come before those of scenes loaded by earlier tests.
+			Resources.roots.Remove(resources);
+			Resources.roots.Insert(0, resources);
+		}
+
 		/// <summary>One row: the command and its parameters as key, value pairs (each a literal value).</summary>
 		protected static string Row(string command, params string[] pairs)
 		{
