@@ -23,6 +23,7 @@ public partial class GameServer
 			{ api + "/quest/raid/ranking/list", RankingList },
 			{ api + "/quest/raid/ranking/reward", RankingReward },
 			{ api + "/quest/raid/help/request", HelpRequest },
+			{ api + "/adventure/start", AdventureStart },
 		};
 	}
 
@@ -156,5 +157,16 @@ public partial class GameServer
 		boss["isHelpRequest"] = 1L;
 		List("helpRequests").Add(Map("dataRaidBossStatusId", boss["dataRaidBossStatusId"], "helpRequestType", Get(request, "helpRequestType")));
 		return Map();
+	}
+
+	/// <summary>The player's "dataAdventureStateList" row of the adventure, added (state 0) when it is not there yet.</summary>
+	private object AdventureStart(Dictionary<string, object> request)
+	{
+		Dictionary<string, object> state = Find("dataAdventureStateList", "masterAdventureId", request["masterAdventureId"]);
+		if (state == null)
+		{
+			List("dataAdventureStateList").Add(state = Map("masterAdventureId", request["masterAdventureId"], "state", 0L));
+		}
+		return Map("dataAdventureState", state);
 	}
 }
