@@ -16,6 +16,7 @@ namespace UnityEngine
 		static readonly List<Action> later = new List<Action>();
 		static readonly List<Object> destroyQueue = new List<Object>();
 		static int inFlight;
+		static readonly SemaphoreSlim postedSignal = new SemaphoreSlim(0);
 
 		/// <summary>Called by Reset, so other stand-ins can clear their own static state.</summary>
 		public static event Action onReset;
@@ -26,7 +27,11 @@ namespace UnityEngine
 		public static GameObject[] Roots { get { return roots.ToArray(); } }
 
 		/// <summary>Runs an action on the loop's thread at the start of the next frame; safe from any thread.</summary>
-		public static void Post(Action action) { posted.Enqueue(action); }
+		public static void Post(Action action)
+		{
+			posted.Enqueue(action);
+			postedSignal.Release();
+		}
 
 		/// <summary>Counts work in flight on another thread (a request), so IsPending waits for its reply.</summary>
 		public static void BeginWork() { Interlocked.Increment(ref inFlight); }
@@ -52,6 +57,10 @@ namespace UnityEngine
 
 		public static void Step()
 		{
+			// A frame with a request in flight and nothing posted waits (a little) for its reply, so a
+			// reply arrives within a bounded number of frames however long the request took.
+			if (posted.IsEmpty && Volatile.Read(ref inFlight) > 0) postedSignal.Wait(2000);
+			while (postedSignal.CurrentCount > 0) postedSignal.Wait(0);
 			int count = posted.Count;
 			for (int i = 0; i < count && posted.TryDequeue(out var action); i++) action();
 
