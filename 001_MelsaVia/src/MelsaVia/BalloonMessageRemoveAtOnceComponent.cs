@@ -5,7 +5,7 @@ using LitJson;
 namespace MelsaVia
 {
 	/// <summary>
-	/// Destroys the named balloon message immediately, with no out animation.
+	/// Destroys every balloon message immediately, with no out animation.
 	/// </summary>
 	public class BalloonMessageRemoveAtOnceComponent : DestroyAtOnceComponent<BalloonMessageObject>
     {

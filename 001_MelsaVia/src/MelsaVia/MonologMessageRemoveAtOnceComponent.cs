@@ -5,7 +5,7 @@ using LitJson;
 namespace MelsaVia
 {
 	/// <summary>
-	/// Destroys the named monologue box immediately.
+	/// Destroys every monologue box immediately.
 	/// </summary>
 	public class MonologMessageRemoveAtOnceComponent : DestroyAtOnceComponent<MonologMessageObject>
     {
