@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace CriComponent
 {
-	public enum SoundType { SE, BGM }
+	public enum SoundType { SE, VOICE, BGM }
 
 	/// <summary>A sound started by Play; Stop ends it.</summary>
 	public class SoundHandle
@@ -28,5 +28,7 @@ namespace CriComponent
 		}
 
 		public static void StopSE() { playing.RemoveAll(h => h.type == SoundType.SE); }
+
+		public static void Stop(SoundType type) { playing.RemoveAll(h => h.type == type); }
 	}
 }
