@@ -6,6 +6,7 @@ public class HeaderFooterManager
 	public bool isShown = true;
 	public bool isActionsEnabled = true;
 	public bool isFooterLocked;
+	public GameRoot.MenuArborState menuState;
 
 	public void DisableActions()
 	{
@@ -20,6 +21,15 @@ public class HeaderFooterManager
 	public void hideAll()
 	{
 		isShown = false;
+	}
+
+	/// <summary>
+	/// Shows the menus as they are for the screen menuState.
+	/// </summary>
+	public void showAll(GameRoot.MenuArborState menuState)
+	{
+		isShown = true;
+		this.menuState = menuState;
 	}
 
 	public void SetFooterLocked(bool isLocked)

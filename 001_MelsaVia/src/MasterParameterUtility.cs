@@ -13,6 +13,14 @@ public static class MasterParameterUtility
 		get { return GetInt("continueBattleGem"); }
 	}
 
+	/// <summary>
+	/// Gems a player pays to recover the event life in full.
+	/// </summary>
+	public static int eventLifeRecoverGem
+	{
+		get { return GetInt("eventLifeRecoverGem"); }
+	}
+
 	private static int GetInt(string configKey)
 	{
 		return int.Parse(InvariablyStaticMonoBehaviour<MasterLoader>.Instance.CommonConfig.param.Find(x => x.configKey == configKey).configValue);

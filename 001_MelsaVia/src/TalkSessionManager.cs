@@ -10,6 +10,16 @@ public class TalkSessionManager : LANVETIALib.InvariablyStaticMonoBehaviour<Talk
 		get { return lockCount > 0; }
 	}
 
+	/// <summary>
+	/// The trigger whose talk session is asked for next.
+	/// </summary>
+	public string nextRequestTrigger { get; private set; }
+
+	public void NextRequest(string trigger)
+	{
+		nextRequestTrigger = trigger;
+	}
+
 	public LockObject CreateTalkSessionLockFlag()
 	{
 		lockCount++;

@@ -24,6 +24,8 @@ public partial class GameServer
 			{ api + "/quest/raid/ranking/reward", RankingReward },
 			{ api + "/quest/raid/help/request", HelpRequest },
 			{ api + "/adventure/start", AdventureStart },
+			{ api + "/user/game/event/life/recover", EventLifeRecover },
+			{ api + "/user/game/event/life/recover/item", EventLifeRecoverByItem },
 		};
 	}
 
@@ -168,5 +170,50 @@ public partial class GameServer
 			List("dataAdventureStateList").Add(state = Map("masterAdventureId", request["masterAdventureId"], "state", 0L));
 		}
 		return Map("dataAdventureState", state);
+	}
+
+	/// <summary>The event life when full.</summary>
+	private const long EventLifeMax = 12;
+
+	/// <summary>
+	/// Fills the event life of the world's event ("dataUserEventList") for "eventLifeRecoverGem"
+	/// gems of "balanceGem".
+	/// </summary>
+	private object EventLifeRecover(Dictionary<string, object> request)
+	{
+		Dictionary<string, object> game = EventLifeGame(request);
+		Dictionary<string, object> balance = (Dictionary<string, object>)player.GetValueOrDefault("balanceGem") ?? Map();
+		long cost = Get(player, "eventLifeRecoverGem");
+		if (Get(balance, "totalGem") < cost)
+		{
+			throw new LogicalError(ShortOfCurrency);
+		}
+		balance["totalGem"] = Get(balance, "totalGem") - cost;
+		game["eventLife"] = EventLifeMax;
+		return Map("dataUserGame", game, "balanceGem", balance);
+	}
+
+	/// <summary>Fills the event life of the world's event for one recovery item (8000).</summary>
+	private object EventLifeRecoverByItem(Dictionary<string, object> request)
+	{
+		Dictionary<string, object> game = EventLifeGame(request);
+		Dictionary<string, object> item = Find("dataItemList", "masterItemId", 8000L);
+		if (item == null || Get(item, "num") < 1)
+		{
+			throw new LogicalError(ShortOfCurrency);
+		}
+		item["num"] = Get(item, "num") - 1;
+		game["eventLife"] = EventLifeMax;
+		return Map("dataUserGame", game, "dataItemList", new List<object> { item });
+	}
+
+	/// <summary>The player ("dataUserGame") when the world's event is held, else the logical error.</summary>
+	private Dictionary<string, object> EventLifeGame(Dictionary<string, object> request)
+	{
+		if (Find("dataUserEventList", "masterWorldId", request["masterWorldId"]) == null)
+		{
+			throw new LogicalError(EventNotHeld);
+		}
+		return (Dictionary<string, object>)player["dataUserGame"];
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for NGUI's widgets (UIRect, UIWidget, UILabel, UISprite, UIPanel, UIGrid, UIScrollView, UIProgressBar) and UIButton:
+// Stand-in for NGUI's widgets (UIRect, UIWidget, UILabel, UISprite, UIPanel, UIGrid, UITable, UIScrollView, UIProgressBar) and UIButton:
 // state kept in serialized fields so Instantiate copies it; nothing is drawn.
 using System;
 using System.Collections.Generic;
@@ -69,6 +69,15 @@ public class UIPanel : UIRect
 	public Vector2 clipOffset;
 	public int depth;
 	public int sortingOrder;
+	public Vector2 clipCenter;
+	public Vector2 clipSize;
+
+	/// <summary>Sets the clipped region's centre and size.</summary>
+	public void SetRect(float x, float y, float width, float height)
+	{
+		clipCenter = new Vector2(x, y);
+		clipSize = new Vector2(width, height);
+	}
 }
 
 public class UIGrid : MonoBehaviour
@@ -100,6 +109,24 @@ public class UIGrid : MonoBehaviour
 public class UIProgressBar : MonoBehaviour
 {
 	public float value;
+	public UIWidget foregroundWidget;
+	public UIWidget backgroundWidget;
+}
+
+public class UITable : MonoBehaviour
+{
+	/// <summary>Lays the active children out in a column, each below the last by its widget's height.</summary>
+	public void Reposition()
+	{
+		float y = 0f;
+		foreach (Transform child in transform)
+		{
+			if (!child.gameObject.activeSelf) continue;
+			child.localPosition = new Vector3(0f, y, 0f);
+			UIWidget widget = child.GetComponent<UIWidget>();
+			y -= widget != null ? widget.height : 0f;
+		}
+	}
 }
 
 public class UIScrollView : MonoBehaviour

@@ -15,5 +15,10 @@ namespace Magic
         public DateTime lastLoginTime;
         public int favoriteMasterCharacterId;
         public int riff;
+        public int eventLife;
+        /// <summary>
+        /// When the next event life point comes back.
+        /// </summary>
+        public DateTime eventLifeRecoverTime;
     } //class DataUserGame
 } //namespace Magic
