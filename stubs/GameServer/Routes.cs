@@ -17,6 +17,7 @@ public partial class GameServer
 			{ api + "/friend/user", FriendUser },
 			{ api + "/quest/helper", QuestHelper },
 			{ api + "/quest/prepare/short", QuestPrepare },
+			{ api + "/quest/list", r => Copy("dataQuestStateList", "dataBattleStateList", "dataAdventureStateList", "dataStoryStateList", "dataItemList") },
 			{ api + "/party/edit/list", r => Copy("dataPartyList", "dataPartySubList") },
 			{ api + "/quest/raid", Raid },
 			{ api + "/quest/raid/prepare", RaidPrepare },

@@ -14,6 +14,8 @@ public class EventDelegate
 	{
 		/// <summary>The object passed; a GameObject is handed on as its component when the method asks for one.</summary>
 		public UnityEngine.Object obj;
+		/// <summary>When set, the value of this field or property of obj (or of one of its components) is passed instead.</summary>
+		public string field;
 	}
 
 	public MonoBehaviour target;
@@ -57,7 +59,7 @@ public class EventDelegate
 	{
 		var types = m.GetParameters();
 		var args = new object[types.Length];
-		for (int i = 0; i < args.Length; i++) args[i] = Argument(parameters[i].obj, types[i].ParameterType);
+		for (int i = 0; i < args.Length; i++) args[i] = string.IsNullOrEmpty(parameters[i].field) ? Argument(parameters[i].obj, types[i].ParameterType) : Value(parameters[i]);
 		try
 		{
 			m.Invoke(mb, args);
@@ -73,6 +75,20 @@ public class EventDelegate
 		if (obj == null || type.IsInstanceOfType(obj)) return obj;
 		GameObject go = obj is Component c ? c.gameObject : (GameObject)obj;
 		return type == typeof(GameObject) ? go : go.GetComponent(type);
+	}
+
+	static object Value(Parameter p)
+	{
+		var owners = new List<object> { p.obj };
+		if (p.obj is GameObject go) owners.AddRange(go.GetComponents<Component>());
+		foreach (var owner in owners)
+		{
+			var f = owner.GetType().GetField(p.field);
+			if (f != null) return f.GetValue(owner);
+			var prop = owner.GetType().GetProperty(p.field);
+			if (prop != null) return prop.GetValue(owner);
+		}
+		throw new MissingMemberException(p.obj.name, p.field);
 	}
 
 	public static void Execute(List<EventDelegate> list)

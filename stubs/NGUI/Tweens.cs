@@ -1,4 +1,4 @@
-// Stand-in for NGUI's tweens (UITweener, TweenAlpha, TweenScale, TweenWidth, TweenFill): an enabled tween runs
+// Stand-in for NGUI's tweens (UITweener, TweenAlpha, TweenScale, TweenPosition, TweenWidth, TweenFill): an enabled tween runs
 // over delay + duration seconds of loop time, sets its value each frame, then disables itself and runs onFinished.
 using System;
 using System.Collections.Generic;
@@ -132,4 +132,12 @@ public class TweenFill : UITweener
 		var sprite = GetComponent<UIBasicSprite>();
 		if (sprite != null) sprite.fillAmount = Mathf.Lerp(from, to, f);
 	}
+}
+
+public class TweenPosition : UITweener
+{
+	public Vector3 from;
+	public Vector3 to;
+
+	protected override void OnUpdate(float f) { transform.localPosition = Vector3.Lerp(from, to, f); }
 }

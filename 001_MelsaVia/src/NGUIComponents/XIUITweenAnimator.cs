@@ -17,6 +17,8 @@ namespace NGUIComponents
 
 		public TweenScale ScaleAnimator { get { return Tween<TweenScale>(); } }
 
+		public TweenPosition PositionAnimator { get { return Tween<TweenPosition>(); } }
+
 		private T Tween<T>() where T : UITweener
 		{
 			T tween = GetComponent<T>();

@@ -1,0 +1,39 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// The tutorial's focus: covers the screen but for the objects it is given and draws the eye to
+/// them.
+/// </summary>
+public class UITutorialFocus : NGUIComponents.UIClassBase
+{
+	[SerializeField] private NGUIComponents.XIUITweenAnimator focusAnimation;
+
+	/// <summary>
+	/// Run by Callback once the focus is in place.
+	/// </summary>
+	public Action callback;
+
+	/// <summary>
+	/// The objects left uncovered.
+	/// </summary>
+	public Transform[] objects { get; private set; }
+
+	public void SetObjects(Transform[] objects)
+	{
+		this.objects = objects;
+	}
+
+	public void StartAnimation()
+	{
+		focusAnimation.enabled = true;
+	}
+
+	public void Callback()
+	{
+		if (callback != null)
+		{
+			callback();
+		}
+	}
+}
