@@ -15,6 +15,7 @@ public partial class GameServer
 			{ api + "/dress/list", r => Copy("dataDressList", "dataDressNoteStepList", "dataCombinationAbilityList") },
 			{ api + "/friend/user/list", r => Map("dataFriendUserList", Friends(r)) },
 			{ api + "/friend/user", FriendUser },
+			{ api + "/friend/follow/add", FollowAdd },
 			{ api + "/quest/helper", QuestHelper },
 			{ api + "/quest/prepare/short", QuestPrepare },
 			{ api + "/quest/list", r => Copy("dataQuestStateList", "dataBattleStateList", "dataAdventureStateList", "dataStoryStateList", "dataItemList") },
@@ -78,6 +79,25 @@ public partial class GameServer
 	{
 		Dictionary<string, object> friend = (Dictionary<string, object>)Friends(request).FirstOrDefault(x => Get(x, "userId") == Get(request, "fid")) ?? throw new LogicalError(NotFound);
 		return Map("dataFriendUser", friend, "dataUserEvent", friend.GetValueOrDefault("dataUserEvent"), "dataEventRankingScoreList", friend.GetValueOrDefault("dataEventRankingScoreList"), "dataRaidCount", friend.GetValueOrDefault("dataRaidCount"));
+	}
+
+	/// <summary>Codes of the follow errors.</summary>
+	public const int FollowSelf = 10390104, FollowedAlready = 10390105;
+
+	/// <summary>Follows the player of openUserId: adds a "friends" entry of the follow list (type 0); not oneself, not twice.</summary>
+	private object FollowAdd(Dictionary<string, object> request)
+	{
+		object openUserId = request["openUserId"];
+		if (Equals(openUserId, player.GetValueOrDefault("openUserId")))
+		{
+			throw new LogicalError(FollowSelf);
+		}
+		if (List("friends").Any(x => Get(x, "listType") == 0 && Equals(((Dictionary<string, object>)x).GetValueOrDefault("openUserId"), openUserId)))
+		{
+			throw new LogicalError(FollowedAlready);
+		}
+		List("friends").Add(Map("listType", 0L, "openUserId", openUserId));
+		return Map();
 	}
 
 	private object QuestHelper(Dictionary<string, object> request)

@@ -8,13 +8,10 @@ public class UICenterOnChild : MonoBehaviour
 
 	public OnCenterCallback onCenter;
 
-	public GameObject centeredObject { get; private set; }
-
 	/// <summary>Centres the child (of this object) and tells onCenter.</summary>
 	public void CenterOn(Transform target)
 	{
-		centeredObject = target.gameObject;
-		if (onCenter != null) onCenter(centeredObject);
+		if (onCenter != null) onCenter(target.gameObject);
 	}
 }
 

@@ -182,6 +182,7 @@ namespace Magic
                     else
                     {
                         var newData = new DataUserGameFollow();
+                        newData.userId = response.dataFriendUser.userId;
                         newData.favoriteMasterCharacterId = response.dataFriendUser.masterCharacterId;
 
                         serverUserData.Add(newData);
@@ -296,6 +297,7 @@ namespace Magic
                     else
                     {
                         var newData = new DataUserGameFollower();
+                        newData.userId = response.dataFriendUser.userId;
                         newData.favoriteMasterCharacterId = response.dataFriendUser.masterCharacterId;
 
                         serverUserData.Add(newData);
@@ -407,6 +409,7 @@ namespace Magic
                     else
                     {
                         var newData = new DataUserGameRecommend();
+                        newData.userId = response.dataFriendUser.userId;
                         newData.favoriteMasterCharacterId = response.dataFriendUser.masterCharacterId;
 
                         serverUserData.Add(newData);

@@ -63,7 +63,7 @@ namespace Magic
                     int i;
                     int tempDressNoteStepId;
                     int targetIndex;
-                    List<DataUserFollow> listFollow = new List<DataUserFollow>(Aries.Common.SingletonMonoBehaviour<Aries.Common.MemoryDataStore>.Instance.GetModel<DataUserFollow[]>());
+                    List<DataUserFollow> listFollow = new List<DataUserFollow>(Aries.Common.SingletonMonoBehaviour<Aries.Common.MemoryDataStore>.Instance.GetModel<DataUserFollow[]>() ?? new DataUserFollow[0]);
                     // The user is searched for in the followed list first. The recommended list is
                     // consulted only when the user is not found there.
                     targetIndex = listFollow.FindIndex(x => x.userId == response.dataQuestHelper.userId);
@@ -174,7 +174,7 @@ namespace Magic
                     }
                     else
                     {
-                        List<DataUserRecommend> listRecommend = new List<DataUserRecommend>(Aries.Common.SingletonMonoBehaviour<Aries.Common.MemoryDataStore>.Instance.GetModel<DataUserRecommend[]>());
+                        List<DataUserRecommend> listRecommend = new List<DataUserRecommend>(Aries.Common.SingletonMonoBehaviour<Aries.Common.MemoryDataStore>.Instance.GetModel<DataUserRecommend[]>() ?? new DataUserRecommend[0]);
                         targetIndex = listRecommend.FindIndex(x => x.userId == response.dataQuestHelper.userId);
                         if (targetIndex >= 0)
                         {
@@ -186,13 +186,14 @@ namespace Magic
                                     if (dataDressRecommendArray[i].userId == response.dataQuestHelper.userId
                                         && dataDressRecommendArray[i].dataDressId == _requestData.did)
                                     {
-                                        // Unlike the followed branch, masterDressId is neither
-                                        // compared nor copied here. Only the other three fields
-                                        // are kept in step.
-                                        if (dataDressRecommendArray[i].arousalFlag != response.dataQuestHelper.arousalFlag
+                                        // As in the followed branch, the four fields are kept in
+                                        // step.
+                                        if (dataDressRecommendArray[i].masterDressId != response.dataQuestHelper.masterDressId
+                                            || dataDressRecommendArray[i].arousalFlag != response.dataQuestHelper.arousalFlag
                                             || dataDressRecommendArray[i].countDressRetype != response.dataQuestHelper.countDressRetype
                                             || dataDressRecommendArray[i].dressLevel != response.dataQuestHelper.dressLevel)
                                         {
+                                            dataDressRecommendArray[i].masterDressId = response.dataQuestHelper.masterDressId;
                                             dataDressRecommendArray[i].arousalFlag = response.dataQuestHelper.arousalFlag;
                                             dataDressRecommendArray[i].countDressRetype = response.dataQuestHelper.countDressRetype;
                                             dataDressRecommendArray[i].dressLevel = response.dataQuestHelper.dressLevel;
