@@ -4,7 +4,7 @@ using Aries.Common;
 namespace Magic
 {
     /// <summary>
-    /// An adventure's state as the server keeps it; 1 is cleared.
+    /// The player's state of an adventure; state 1 is a cleared one.
     /// </summary>
     [Serializable]
     [MsgpackTypemap]
