@@ -89,6 +89,7 @@ public class QuestListDataStorage
                     module.HideLoading(StateModule.IconLoadingLocation.RightBottom);
                     GetQuestData();
                     UpdateItemList();
+                    isLoaded = true;
                     callBack();
                 }
                 ,
