@@ -7,5 +7,7 @@ namespace Magic
     {
         public MasterDress.Param masterDress;
         public DataDress dataDress;
+        public int rarityAssetId;
+        public MasterCharacter.Param masterCharacter;
     } //class DressData
 } //namespace Magic

@@ -9,5 +9,6 @@ namespace Magic
         public DataUserGame dataUserGame;
         public DataFollow dataFollow;
         public DataFollower dataFollower;
+        public PartyData partyData;
     } //class UserData
 } //namespace Magic
