@@ -426,7 +426,7 @@ public class BattleSelectQuestRaidTopState : MagicStateBehaviour
         Magic.DataRaidBoss raidBoss = (Magic.DataRaidBoss)this.raidInfoList[idx].response;
         GameRoot.Instance.dataRaidBossStatusId = raidBoss.dataRaidBossStatusId;
         // ネスト防止修正
-        if (this.currentMenu == UIEv002RaidList.MenuSelect.NoEntry && raidBoss.entryType == (int)Magic.DataRaidBoss.EntryType.Help)
+        if (this.currentMenu == UIEv002RaidList.MenuSelect.NoEntry && raidBoss.entryType == (int)UIEv002RaidList.EntryType.Help)
             GameRoot.Instance.dataRaidBossHelpFirstFlag = 1;
         else
             GameRoot.Instance.dataRaidBossHelpFirstFlag = 0;
@@ -837,7 +837,7 @@ public class BattleSelectQuestRaidTopState : MagicStateBehaviour
                 // matching entry.
                 if (item.masterItemId == 8000)
                 {
-                    itemNum = item.displayNum;
+                    itemNum = item.num;
 
                     var masterItem = InvariablyStaticMonoBehaviour<MasterLoader>.Instance.masterItem[item.masterItemId];
                     iconAssetId = masterItem.assetId;

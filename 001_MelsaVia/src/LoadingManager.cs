@@ -10,6 +10,16 @@ public class LoadingManager
 	/// </summary>
 	public readonly List<string> icons = new List<string>();
 
+	/// <summary>
+	/// The loading screens asked for ahead of a battle, by masterLoadingInfoId.
+	/// </summary>
+	public readonly List<int> preloaded = new List<int>();
+
+	public void PreLoadLoadingAsset(int masterLoadingInfoId)
+	{
+		preloaded.Add(masterLoadingInfoId);
+	}
+
 	public void StartIconLoading(StateModule.IconLoadingLocation location, string tag)
 	{
 		icons.Add(location + ":" + tag);

@@ -10,5 +10,15 @@ namespace Magic
     [MsgpackTypemap]
     public class DataBattleMissionState : IStructure
     {
+        public long masterBattleMissionId;
+        public int state;
+        /// <summary>
+        /// state values; Closed is an achieved mission.
+        /// </summary>
+        public enum State
+        {
+            Open,
+            Closed,
+        }
     } //class DataBattleMissionState
 } //namespace Magic

@@ -14,5 +14,14 @@ namespace Magic
         {
             MemoryDataStore.Instance.SetModel<DataBattleMissionState[]>(list);
         }
+
+        /// <summary>
+        /// The stored state of the mission; null when there is none.
+        /// </summary>
+        public DataBattleMissionState GetDataBattleMissionStateByMasterBattleMissionId(long masterBattleMissionId)
+        {
+            DataBattleMissionState[] list = MemoryDataStore.Instance.GetModel<DataBattleMissionState[]>();
+            return list == null ? null : System.Array.Find(list, x => x.masterBattleMissionId == masterBattleMissionId);
+        }
     } //class DataBattleMissionStateModel
 } //namespace Magic

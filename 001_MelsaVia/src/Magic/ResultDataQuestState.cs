@@ -13,6 +13,14 @@ namespace Magic
         public int releaseState;
 
         /// <summary>
+        /// state values; Closed is a cleared quest (eQuestState.CLEAR).
+        /// </summary>
+        public enum State
+        {
+            Ready = 0,
+            Closed = 1,
+        }
+        /// <summary>
         /// releaseState values.
         /// </summary>
         public enum ReleaseState

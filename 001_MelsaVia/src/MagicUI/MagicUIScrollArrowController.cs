@@ -4,7 +4,8 @@ namespace MagicUI
 {
 	/// <summary>
 	/// A scrolled row of items with an arrow at either end; centerOnChild sits on the row (the grid
-	/// that holds the items) and scrBar is its scroll bar.
+	/// that holds the items) and scrBar is its scroll bar; a list scrolled up and down names its
+	/// scrView.
 	/// </summary>
 	public class MagicUIScrollArrowController : MonoBehaviour
 	{
@@ -15,6 +16,8 @@ namespace MagicUI
 		public GameObject cursolLast;
 
 		public UIProgressBar scrBar;
+
+		public UIScrollView scrView;
 
 		/// <summary>
 		/// Centres the row on its index-th item; centerOnChild tells its onCenter.
