@@ -1,8 +1,12 @@
 // The host (no Unity counterpart): loads a scene, runs the frame loop, reads `tap NAME`, `wait N` and `show` lines from
 // standard input and after each runs frames until nothing is pending, then prints the screen (Debug.Log goes to stdout).
 using System;
+using System.IO;
 using System.Reflection;
 using System.Text;
+using System.Text.Json;
+using Aries.Common;
+using Magic;
 using UnityEngine;
 
 namespace Start
@@ -21,8 +25,9 @@ namespace Start
 			Console.OutputEncoding = Encoding.UTF8;
 			// The scene names the game's components by type name; their assembly must be loaded to be found.
 			Assembly.Load("MelsaVia");
-			// The billing stand-in answers the payment plugin's Java calls; the game-server stand-in starts here once it is in.
+			// The billing stand-in answers the payment plugin's Java calls, the game-server stand-in the game's server calls.
 			Billing.PaymentPlugin.Register();
+			using GameServer server = StartGameServer(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(args[0])), "Resources"));
 			Prefab.LoadScene(args[0]);
 			Settle();
 			string line;
@@ -40,6 +45,30 @@ namespace Start
 				Settle();
 			}
 			return 0;
+		}
+
+		/// <summary>The player's user and items, as the game's login caches them.</summary>
+		class Login
+		{
+			public DataUserGame dataUserGame;
+			public DataItem[] dataItemList;
+		}
+
+		/// <summary>
+		/// Starts the game-server stand-in with the player's state (player.json in resources, if there is one), points
+		/// the game at it and caches the player's user and items as the game's login would.
+		/// </summary>
+		public static GameServer StartGameServer(string resources)
+		{
+			string file = Path.Combine(resources, "player.json");
+			if (!File.Exists(file)) return null;
+			string player = File.ReadAllText(file);
+			GameServer server = new GameServer(player);
+			Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.url);
+			Login login = JsonSerializer.Deserialize<Login>(player, new JsonSerializerOptions { IncludeFields = true });
+			MemoryDataStore.Instance.SetModel(login.dataUserGame);
+			MemoryDataStore.Instance.SetModel("GameRootDataItemList", login.dataItemList);
+			return server;
 		}
 
 		/// <summary>Sends OnClick to the active object of that name (breadth first from the scene roots).</summary>

@@ -16,7 +16,8 @@ namespace Tests
 		{
 			UnityEngine.Host.Reset();
 			Directory.CreateDirectory(resources);
-			UnityEngine.Resources.roots.Add(resources);
+			// First, before the folders of scenes loaded by earlier tests.
+			UnityEngine.Resources.roots.Insert(0, resources);
 		}
 
 		/// <summary>Writes a resource file under this test's Resources folder.</summary>

@@ -32,6 +32,7 @@ public class ItemShopState : MagicStateBehaviour
 	bool isBalanceLoaded;
 	bool isProductListLoaded;
 	bool isRestoreOrderEnd;
+	bool isRestoreOrderFailed;
 
 	[NonSerialized]
 	public List<UIIsDialog.Item> itemDataList = new List<UIIsDialog.Item>();
@@ -483,10 +484,15 @@ public class ItemShopState : MagicStateBehaviour
 	public IEnumerator UpdateProductAndBalance(Action onFailed = null)
 	{
 		isRestoreOrderEnd = false;
+		isRestoreOrderFailed = false;
 		StartCoroutine(UpdateRestoreOrder(onFailed));
 
 		while (!isRestoreOrderEnd)
 			yield return null;
+
+		// A failed restore has left the shop through onFailed.
+		if (isRestoreOrderFailed)
+			yield break;
 
 		StartCoroutine(UpdateBalance(onFailed));
 		StartCoroutine(UpdateProductList(onFailed));
@@ -524,6 +530,7 @@ public class ItemShopState : MagicStateBehaviour
 			{
 				MagicViewManager.Instance.dialogManager.ShowError
 					("エラー", errorMessage, () => {
+						isRestoreOrderFailed = true;
 						isRestoreOrderEnd = true;
 						if(onFailed != null){
 							onFailed();

@@ -7,14 +7,14 @@ namespace Tests.Views
 	public class HostTests : EngineTest
 	{
 		[Fact]
-		public void TheExampleSceneOpensTheDialogAndTapsPrintTheLogAndTheScreen()
+		public void TheExampleSceneOpensTheShopAndTapsWalkItsJobs()
 		{
-			string scene = Path.Combine(AppContext.BaseDirectory, "../../../../start/UIIsDialogTestScene.json");
+			string scene = Path.Combine(AppContext.BaseDirectory, "../../../../start/ShopScene.json");
 			var output = new StringWriter();
 			TextWriter stdout = Console.Out;
 			TextReader stdin = Console.In;
 			Console.SetOut(output);
-			Console.SetIn(new StringReader("tap item1\ntap btnReturn\n"));
+			Console.SetIn(new StringReader("tap item2\ntap btnYes\ntap btnOk\ntap btnReturn\ntap TradeShop_1\ntap btnReturn\ntap btnReturn\n"));
 			try
 			{
 				Assert.Equal(0, Start.Program.Main(new[] { scene }));
@@ -23,17 +23,16 @@ namespace Tests.Views
 			{
 				Console.SetOut(stdout);
 				Console.SetIn(stdin);
+				Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
 			}
-			string[] lines = output.ToString().Split(Environment.NewLine);
-			Assert.Equal("--- screen", lines[0]);
-			Assert.Equal("UIIsDialog/textMyHc: 1200", lines[1]);
-			Assert.Contains("UIIsDialog/itemGrid/item0/textName: らら石 60個", lines);
-			Assert.Contains("UIIsDialog/itemGrid/item2/textName: スタミナ回復薬", lines);
-			int tap = Array.IndexOf(lines, "「商品情報リスト番号 = 1」の商品ボタンが押下されました");
-			Assert.Equal("--- screen", lines[tap + 1]);
-			int hide = Array.IndexOf(lines, "ダイアログを隠しました");
-			Assert.Equal("「もどる」ボタンが押下されました", lines[hide - 1]);
-			Assert.Equal("--- screen", lines[hide + 1]);
+			string[] screens = output.ToString().Split("--- screen" + Environment.NewLine);
+			Assert.Equal(9, screens.Length);
+			Assert.Contains("UIIsDialog(Clone)/itemGrid/item2/textPrice: 5 (12)", screens[1]);
+			Assert.Contains("UIDialogClose(Clone)/textMessage: 強化素材\nを交換しました。", screens[3]);
+			Assert.Contains("UIIsDialog(Clone)/itemGrid/item2/textPrice: 5 (7)", screens[4]);
+			Assert.Contains("TradeShop_1/limit/limitTimeUnit: 日", screens[5]);
+			Assert.Contains("UIIsDialog(Clone)/titleText: 交換所", screens[6]);
+			Assert.Equal("", screens[8]);
 		}
 	}
 }
