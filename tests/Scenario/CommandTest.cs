@@ -70,6 +70,8 @@ namespace Tests.Scenario
 				Host.Reset();
 				WriteScript("adv/test", script);
 				Processor processor = Device.CreateInstance("adv", "test");
+				Assert.Same(QuestListDataStorage.Instance.talksessionProcesserData, processor.processerData);
+				processor.processerData.Clear();
 				processor.processerData["openMasterQuestId.00000001"] = first;
 				processor.processerData["openMasterQuestId.00000002"] = second;
 				var load = processor.LoadAsset();

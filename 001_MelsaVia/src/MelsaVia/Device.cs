@@ -29,8 +29,12 @@ namespace MelsaVia
 			return Add(new Processor(config, textAsset));
 		}
 
+		/// <summary>
+		/// If and ElseIf test the values the game stores for scenarios (the open quests).
+		/// </summary>
 		private static Processor Add(Processor processor)
 		{
+			processor.processerData = QuestListDataStorage.Instance.talksessionProcesserData;
 			instances.Add(processor);
 			return processor;
 		}
