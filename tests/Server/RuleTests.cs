@@ -77,5 +77,20 @@ namespace Tests.Server
 			new DataQuestStateModel().Save(new[] { new ResultDataQuestState { masterQuestId = 4, state = (int)eQuestState.CLEAR } });
 			Assert.True(RankingCheckStatusUtility.CheckRanking(ref eventType));
 		}
+
+		[Fact]
+		public void Raid_bonus_time_ends_with_the_window_of_the_open_raid_world_that_holds_now()
+		{
+			long start = Now - 100;
+			Master("MasterSchedule", ScheduleColumns, $"1 \"{Now - 60}\" \"{Now + 60}\" 0 0 \"\"", $"10 \"{start}\" \"{Now + 100000}\" 1 6 \"\"", "11 \"0\" \"0\" 0 0 \"0,10\"");
+			Master("MasterWorld", "masterWorldId masterScheduleId eventStartMasterScheduleId eventType displayTriggerMasterBattleId displayTriggerMasterAdeventureId", "3 1 1 3 0 0");
+			string columns = "masterEventRaidId masterWorldId encountMasterWorldId bonusTimeAddPoint bonusTimeScedule pointNormal pointStrong pointRare escapeTimeNormal escapeTimeStrong escapeTimeRare normalMasterBattleId strongMasterBattleId rareMasterBattleId";
+			Master("MasterEventRaid", columns, "1 3 0 0 11 0 0 0 0 0 0 0 0 0");
+			Assert.Equal(ScheduleUtility.FromUnixTime(start + 3599), RaidCheckStatusUtility.CheckRaidBonusTime());
+
+			Master("MasterWorld", "masterWorldId masterScheduleId eventStartMasterScheduleId eventType displayTriggerMasterBattleId displayTriggerMasterAdeventureId", "3 1 2 3 0 0");
+			Masters.Clear();
+			Assert.Equal(new DateTime(), RaidCheckStatusUtility.CheckRaidBonusTime());
+		}
 	}
 }
