@@ -115,10 +115,12 @@ public class BattleSelectQuestTopState : MagicStateBehaviour, IBattleSelectQuest
 	}
 
 	/// <summary>
-	/// Shows the gems' legal notation.
+	/// Shows the gems' legal notation, as the shop does.
 	/// </summary>
 	public void ViewGemNotation()
 	{
+		UIDialogWebView dialog = MagicViewManager.Instance.AddView<UIDialogWebView>(viewObjectTag);
+		dialog.Initialize("特定商取引法/資金決済法に基づく表示", true, null, dialog.Remove, "http://obtebex.net/aos/raramagi_google.html", null);
 	}
 
 	/// <summary>
