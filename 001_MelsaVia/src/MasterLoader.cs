@@ -33,7 +33,11 @@ public class MasterLoader : InvariablyStaticMonoBehaviour<MasterLoader>
 	public MasterCharacterTalk CharacterTalk { get { return Table<MasterCharacterTalk>(); } }
 	public MasterDress Dress { get { return Table<MasterDress>(); } }
 	public MasterDressEvolve DressEvolve { get { return Table<MasterDressEvolve>(); } }
+	public MasterDressLeaderSkill DressLeaderSkill { get { return Table<MasterDressLeaderSkill>(); } }
+	public MasterDressLevel DressLevel { get { return Table<MasterDressLevel>(); } }
+	public MasterDressNoteSkill DressNoteSkill { get { return Table<MasterDressNoteSkill>(); } }
 	public MasterDressRetype DressRetype { get { return Table<MasterDressRetype>(); } }
+	public MasterDressSpell DressSpell { get { return Table<MasterDressSpell>(); } }
 	public MasterEnemy Enemy { get { return Table<MasterEnemy>(); } }
 	public MasterEventEspecialDress EventEspecialDress { get { return Table<MasterEventEspecialDress>(); } }
 	public MasterEventRaid EventRaid { get { return Table<MasterEventRaid>(); } }
@@ -43,7 +47,9 @@ public class MasterLoader : InvariablyStaticMonoBehaviour<MasterLoader>
 	public MasterLive2d Live2d { get { return Table<MasterLive2d>(); } }
 	public MasterQuest Quest { get { return Table<MasterQuest>(); } }
 	public MasterQuestReleaseTrigger QuestReleaseTrigger { get { return Table<MasterQuestReleaseTrigger>(); } }
+	public MasterRewardDress RewardDress { get { return Table<MasterRewardDress>(); } }
 	public MasterRewardItem RewardItem { get { return Table<MasterRewardItem>(); } }
+	public MasterRewardLive2d RewardLive2d { get { return Table<MasterRewardLive2d>(); } }
 	public MasterSchedule Schedule { get { return Table<MasterSchedule>(); } }
 	public MasterStory Story { get { return Table<MasterStory>(); } }
 	public MasterStoryDifficulty StoryDifficulty { get { return Table<MasterStoryDifficulty>(); } }
