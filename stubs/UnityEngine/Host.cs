@@ -61,6 +61,8 @@ namespace UnityEngine
 			// reply arrives within a bounded number of frames however long the request took.
 			if (posted.IsEmpty && Volatile.Read(ref inFlight) > 0) postedSignal.Wait(2000);
 			while (postedSignal.CurrentCount > 0) postedSignal.Wait(0);
+			// As in Unity, a coroutine started during this frame resumes from the next one.
+			var resuming = coroutines.ToArray();
 			int count = posted.Count;
 			for (int i = 0; i < count && posted.TryDequeue(out var action); i++) action();
 
@@ -84,7 +86,7 @@ namespace UnityEngine
 				if (!mb.destroyed && mb.isActiveAndEnabled) Messages.Invoke(mb, "Update", null);
 			}
 
-			foreach (var co in coroutines.ToArray())
+			foreach (var co in resuming)
 			{
 				if (co.owner.destroyed || !co.owner.gameObject.activeInHierarchy) co.Stop();
 				else co.Tick();
