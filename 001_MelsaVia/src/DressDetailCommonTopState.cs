@@ -55,6 +55,7 @@ public class DressDetailCommonTopState : GenericMagicStateBehaviour<DressDetailC
 		{
 			uiDressZoom.Remove();
 			uiDressZoom = null;
+			BackKeyHandler.PopHandleDelegate(handleOnBackKeyInZoom);
 		}
 	}
 	#endregion

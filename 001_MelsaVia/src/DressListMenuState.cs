@@ -353,11 +353,7 @@ public class DressListMenuState : GenericMagicStateBehaviour<DressListState>
 			parent.uiDressList.Remove();
 			parent.uiDressList = null;
 		}
-		if(uiDressZoom != null)
-		{
-			// The reference is not cleared here.
-			uiDressZoom.Remove();
-		}
+		zoomReturn();
 
 		module.ChangeToDefaultBackground();
 		if (MagicViewManager.Instance.headerFooterManager != null)

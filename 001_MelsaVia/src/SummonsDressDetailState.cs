@@ -55,6 +55,10 @@ public class SummonsDressDetailState : GenericMagicStateBehaviour<SummonsState>
             _uiSummonsDressDetail.Remove();
             _uiSummonsDressDetail = null;
         }
+        if(_uiDressZoom != null)
+        {
+            zoomReturn();
+        }
     }
     #endregion
     #region 初期化設定

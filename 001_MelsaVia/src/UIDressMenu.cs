@@ -65,6 +65,7 @@ public class UIDressMenu : UIClassBase
 		focus.SetObjects(new Transform[] { btnList[type].transform, tutorialArrow.transform });
 		tutorialArrow.transform.position = btnList[type].transform.position;
 		tutorialArrow.IsVisible = true;
+		focus.StartAnimation();
 	}
 
 	public void HideTutorial()

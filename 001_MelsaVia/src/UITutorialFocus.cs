@@ -1,28 +1,53 @@
+using System;
 using UnityEngine;
-using NGUIComponents;
 
 /// <summary>
-/// Tutorial focus: a mask over the screen with the objects set kept in focus above it.
+/// The tutorial's focus: covers the screen but for the objects it is given and draws the eye to
+/// them.
 /// </summary>
-public class UITutorialFocus : UIClassBase
+public class UITutorialFocus : NGUIComponents.UIClassBase
 {
-	[SerializeField] private XIUIVisible mask;
+	[SerializeField] private NGUIComponents.XIUITweenAnimator focusAnimation;
 
-	private Transform[] objects = new Transform[0];
+	/// <summary>
+	/// Run by Callback once the focus is in place.
+	/// </summary>
+	public Action callback;
 
-	public void Initalize()
-	{
-		mask.IsVisible = true;
-	}
+	/// <summary>
+	/// The objects left uncovered.
+	/// </summary>
+	public Transform[] objects { get; private set; }
 
 	public void SetObjects(Transform[] objects)
 	{
 		this.objects = objects;
 	}
 
-	public void RemoveObjects()
+	public void StartAnimation()
+	{
+		focusAnimation.enabled = true;
+	}
+
+	public void Callback()
+	{
+		if (callback != null)
+		{
+			callback();
+		}
+	}
+
+	/// <summary>
+	/// Covers the whole screen until objects are set.
+	/// </summary>
+	public void Initalize()
 	{
 		objects = new Transform[0];
-		mask.IsVisible = false;
+	}
+
+	public void RemoveObjects()
+	{
+		objects = null;
+		focusAnimation.enabled = false;
 	}
 }

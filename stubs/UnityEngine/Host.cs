@@ -107,6 +107,7 @@ namespace UnityEngine
 				foreach (var obj in items) DestroyNow(obj);
 			}
 
+			Input.keysDown.Clear();
 			Time.time += Time.deltaTime;
 			Time.frameCount++;
 		}
@@ -149,6 +150,7 @@ namespace UnityEngine
 			later.Clear();
 			destroyQueue.Clear();
 			inFlight = 0;
+			Input.keysDown.Clear();
 			Time.time = 0f;
 			Time.frameCount = 0;
 			onReset?.Invoke();

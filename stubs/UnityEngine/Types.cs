@@ -183,7 +183,9 @@ namespace UnityEngine
 	{
 		public static bool GetMouseButtonUp(int button) { return false; }
 		public static bool GetMouseButtonDown(int button) { return false; }
-		public static bool GetKeyDown(KeyCode key) { return false; }
+		/// <summary>The stand-in's own: the keys down in this frame. A test adds one before a frame; each frame lets them go at its end.</summary>
+		public static readonly System.Collections.Generic.HashSet<KeyCode> keysDown = new System.Collections.Generic.HashSet<KeyCode>();
+		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
 	}
 
 	public enum KeyCode { None, Escape }

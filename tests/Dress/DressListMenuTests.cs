@@ -1,0 +1,62 @@
+using Aries.Common;
+using Magic;
+using UnityEngine;
+using Xunit;
+
+namespace Tests.Dress
+{
+	public class DressListMenuTests : DressTest
+	{
+		private const string Scene = """
+			{ "name": "Flow", "components": [ { "type": "ArborFSM", "fields": { "states": [ { "name": "DressList", "behaviours": [ "/Flow/DressList" ] } ] } } ],
+			  "children": [ { "name": "DressList", "components": [ { "type": "DressListState" } ], "children": [
+			    { "name": "ListFlow", "components": [ { "type": "ArborFSM", "fields": { "playOnStart": false, "states": [
+			        { "name": "Menu", "behaviours": [ "/Flow/DressList/ListFlow/Menu" ] },
+			        { "name": "List" }, { "name": "Enhance" }, { "name": "Retype" }, { "name": "Evolve" }, { "name": "Note" } ] } } ],
+			      "children": [ { "name": "Menu", "components": [ { "type": "DressListMenuState", "fields": { "_backStateLink": "List",
+			        "_dressEnhanceStateLink": "Enhance", "_dressRetypeStateLink": "Retype", "_dressEvolveStateLink": "Evolve", "_dressNoteStateLink": "Note" } } ] } ] } ] } ] }
+			""";
+
+		[Theory]
+		[InlineData("btnEnhancement", "Enhance")]
+		[InlineData("btnRetype", "Retype")]
+		[InlineData("btnEvolve", "Evolve")]
+		[InlineData("btnNote", "Note")]
+		[InlineData("btnReturn", "List")]
+		public void TheMenuShowsTheChosenDressZoomsAndEachButtonReachesItsLink(string button, string link)
+		{
+			StartServer("""
+				{ "dataDressList": [ { "dataDressId": 1, "masterDressId": 10, "dressLevel": 2, "countDressRetype": 3 }, { "dataDressId": 2, "masterDressId": 11, "dressLevel": 1 } ],
+				  "dataDressNoteStepList": [ { "dataDressId": 1, "masterDressNoteStepId": 51, "stepStatus": 2 }, { "dataDressId": 1, "masterDressNoteStepId": 52, "stepStatus": 1 } ],
+				  "dataCombinationAbilityList": [] }
+				""");
+			Load(Scene);
+			var state = GameObject.Find("DressList").GetComponent<DressListState>();
+			Wait(() => state.dressDataList != null);
+			Assert.Null(GameObject.Find("textLv"));
+
+			// The list screen's part: the player picks the first dress.
+			state.dressData = state.dressDataList[0];
+			Assert.Same(state.dressData, MemoryDataStore.Instance.GetModel<DressData>(DressDetailCommonState.SaveDressDataInfoKey));
+			Settle();
+
+			Assert.Equal("星野ひかり", Text("textCharaName"));
+			Assert.Equal(("2", "3", "春のドレス"), (Text("textLv"), Text("textLvMax"), Text("textDressName")));
+			Assert.Equal(("110", "51", "32", "23", "4", "3"), (Text("textHp"), Text("textMp"), Text("textAtk"), Text("textDef"), Text("textCombo"), Text("textRetype")));
+			Assert.Equal(("1", "3"), (Text("textDress"), Text("textDressMax")));
+			Assert.Equal(("スターライト", "敵全体に攻撃", "応援", "味方の攻撃アップ"), (Text("textSpellName"), Text("textSpellInfo"), Text("textLeaderName"), Text("textLeaderInfo")));
+			Assert.Equal(("根性", "HPが1残る"), (Text("passiveName"), Text("passiveInfo")));
+			Assert.True(Shown("btnRetype") && Shown("btnEvolve"));
+
+			Tap("btnZoom");
+			Assert.Equal(100, GameObject.Find("dressImage").transform.Find("baseImage").GetComponent<MagicUI.MagicUIImg>().assetId);
+			Assert.False(Shown("btnChange"));
+			BackKey();
+			Assert.Null(GameObject.Find("UIDressZoom(Clone)"));
+
+			Tap(button);
+			Assert.Equal(link, StateOf("ListFlow"));
+			Assert.Null(GameObject.Find("UIDressMenu(Clone)"));
+		}
+	}
+}
