@@ -25,20 +25,11 @@ namespace Tests.Dress
 		[InlineData("btnReturn", "List")]
 		public void TheMenuShowsTheChosenDressZoomsAndEachButtonReachesItsLink(string button, string link)
 		{
-			StartServer("""
+			var state = OpenMenu("""
 				{ "dataDressList": [ { "dataDressId": 1, "masterDressId": 10, "dressLevel": 2, "countDressRetype": 3 }, { "dataDressId": 2, "masterDressId": 11, "dressLevel": 1 } ],
-				  "dataDressNoteStepList": [ { "dataDressId": 1, "masterDressNoteStepId": 51, "stepStatus": 2 }, { "dataDressId": 1, "masterDressNoteStepId": 52, "stepStatus": 1 } ],
-				  "dataCombinationAbilityList": [] }
+				  "dataDressNoteStepList": [ { "dataDressId": 1, "masterDressNoteStepId": 51, "stepStatus": 2 }, { "dataDressId": 1, "masterDressNoteStepId": 52, "stepStatus": 1 } ] }
 				""");
-			Load(Scene);
-			var state = GameObject.Find("DressList").GetComponent<DressListState>();
-			Wait(() => state.dressDataList != null);
-			Assert.Null(GameObject.Find("textLv"));
-
-			// The list screen's part: the player picks the first dress.
-			state.dressData = state.dressDataList[0];
 			Assert.Same(state.dressData, MemoryDataStore.Instance.GetModel<DressData>(DressDetailCommonState.SaveDressDataInfoKey));
-			Settle();
 
 			Assert.Equal("星野ひかり", Text("textCharaName"));
 			Assert.Equal(("2", "3", "春のドレス"), (Text("textLv"), Text("textLvMax"), Text("textDressName")));
@@ -57,6 +48,29 @@ namespace Tests.Dress
 			Tap(button);
 			Assert.Equal(link, StateOf("ListFlow"));
 			Assert.Null(GameObject.Find("UIDressMenu(Clone)"));
+		}
+
+		[Theory]
+		[InlineData(11, 0, false)]
+		[InlineData(10, 4, true)]
+		public void RetypeIsHiddenWithoutItsRowOrAtTheCapAndEvolveWithoutItsRow(int masterDressId, int countDressRetype, bool evolve)
+		{
+			OpenMenu($$"""{ "dataDressList": [ { "dataDressId": 1, "masterDressId": {{masterDressId}}, "countDressRetype": {{countDressRetype}} } ] }""");
+			Assert.False(Shown("btnRetype"));
+			Assert.Equal(evolve, Shown("btnEvolve"));
+		}
+
+		/// <summary>Opens the dress list on the player's dresses and, as the list screen does, picks the first.</summary>
+		private DressListState OpenMenu(string player)
+		{
+			StartServer(player);
+			Load(Scene);
+			var state = GameObject.Find("DressList").GetComponent<DressListState>();
+			Wait(() => state.dressDataList != null);
+			Assert.Null(GameObject.Find("UIDressMenu(Clone)"));
+			state.dressData = state.dressDataList[0];
+			Settle();
+			return state;
 		}
 	}
 }
