@@ -29,6 +29,13 @@ namespace Magic
         public int totalDressNoteStepGet;
         public int totalDressNoteStepMax;
 
+        /// <summary>
+        /// An empty dress, filled in by its caller.
+        /// </summary>
+        public DressData()
+        {
+        }
+
         public DressData(int masterDressId)
             : this(new DataDress { masterDressId = masterDressId, dressLevel = 1 })
         {
