@@ -36,4 +36,18 @@ public class UITutorialFocus : NGUIComponents.UIClassBase
 			callback();
 		}
 	}
+
+	/// <summary>
+	/// Covers the whole screen until objects are set.
+	/// </summary>
+	public void Initalize()
+	{
+		objects = new Transform[0];
+	}
+
+	public void RemoveObjects()
+	{
+		objects = null;
+		focusAnimation.enabled = false;
+	}
 }
