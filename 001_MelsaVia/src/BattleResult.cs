@@ -12,4 +12,7 @@ public class BattleResult
 	public int continueCount;
 	public MasterDefine.BattleResultType resultType;
 	public MasterDefine.MasterWorld.EventType eventType;
+	public int dressAssetId;
+	public int battleCharacterAssetId;
+	public int battleId;
 }

@@ -293,9 +293,7 @@ public class BattleSelectBattleGameEventRaidResultStartState : GenericMagicState
             case 3:
                 var masterLive2d =
                     LANVETIALib.InvariablyStaticMonoBehaviour<MasterLoader>.Instance.Live2d.param.Find(x =>
-                        x.masterLive2dId == masterEventReward.masterItemId);
-                // Find returns null when no Live2D row matches, and this line dereferences the
-                // result.
+                        x.masterLive2dId == masterEventReward.masterLive2dId);
                 rewardData.masterItemId = masterLive2d.masterLive2dId;
                 rewardData.itemName = masterLive2d.label;
                 break;
@@ -333,16 +331,9 @@ public class BattleSelectBattleGameEventRaidResultStartState : GenericMagicState
         drhrr.dataRaidBossStatusId = dataRaidBoss.dataRaidBossStatusId;
         drhrr.helpRequestType = choiceNo;
 
-        var task = new RaidHelpRequestTask(drhrr);
+        var task = new RaidHelpRequestTask(drhrr, successHelpRequest);
         ConnectionTaskRunner.Run(task);
-        // Waits only one frame, so the success dialog shows only while the task is still working
-        // then.
-        yield return null;
-
-        if (task.IsWorking)
-        {
-            successHelpRequest();
-        }
+        yield break;
     }
 
     private void successHelpRequest()

@@ -109,6 +109,23 @@ public class BattleSelectQuestTopState : MagicStateBehaviour, IBattleSelectQuest
 		ConnectionTaskRunner.Run(new RaidRankingRewardTask(new DataRaidRankingRewardRequest { masterWorldId = selectedMasterWorldId }, null));
 	}
 
+	/// <summary>
+	/// The last rank the world's rankings show: the largest lowerLimit of its display ranges; 0
+	/// without any.
+	/// </summary>
+	public int GetRaidPointRankLimit()
+	{
+		int rankLimit = 0;
+		foreach (MasterEventRankingDisplayRange.Param range in InvariablyStaticMonoBehaviour<MasterLoader>.Instance.EventRankingDisplayRange.param)
+		{
+			if (range.masterWorldId == selectedMasterWorldId && range.lowerLimit > rankLimit)
+			{
+				rankLimit = range.lowerLimit;
+			}
+		}
+		return rankLimit;
+	}
+
 	public string getViewObjectTag()
 	{
 		return viewObjectTag;

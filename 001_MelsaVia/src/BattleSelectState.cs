@@ -1,9 +1,10 @@
 using System;
 
 /// <summary>
-/// The battle select screen, as a state; its nested states start battles and show their results.
+/// The battle select screen, as a state nested in the quest select state of the chosen world; its
+/// nested states start battles and show their results.
 /// </summary>
-public class BattleSelectState : MagicStateBehaviour
+public class BattleSelectState : GenericMagicStateBehaviour<BattleSelectQuestTopState>
 {
 	private Action onLoaded;
 

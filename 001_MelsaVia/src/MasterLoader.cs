@@ -42,6 +42,7 @@ public class MasterLoader : InvariablyStaticMonoBehaviour<MasterLoader>
 	public MasterEnemy Enemy { get { return Table<MasterEnemy>(); } }
 	public MasterEventEspecialDress EventEspecialDress { get { return Table<MasterEventEspecialDress>(); } }
 	public MasterEventRaid EventRaid { get { return Table<MasterEventRaid>(); } }
+	public MasterEventRankingDisplayRange EventRankingDisplayRange { get { return Table<MasterEventRankingDisplayRange>(); } }
 	public MasterFriendHelperReward FriendHelperReward { get { return Table<MasterFriendHelperReward>(); } }
 	public MasterItemShop ItemShop { get { return Table<MasterItemShop>(); } }
 	public MasterItemShopList ItemShopList { get { return Table<MasterItemShopList>(); } }

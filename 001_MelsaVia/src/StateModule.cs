@@ -37,12 +37,17 @@ public class StateModule
 
 	/// <summary>
 	/// Loads the owner's uiList with the loading icon at location; in a later frame sets
-	/// isCommonLoaded and calls the owner's OnCommonLoaded. The stand-in loads no shop or network
-	/// data, so the other arguments change nothing here.
+	/// isCommonLoaded and calls the owner's OnCommonLoaded. isKeepBgm keeps the BGM playing until
+	/// the sound manager's ResetIsKeepBGM. The stand-in loads no shop or network data, so the other
+	/// arguments change nothing here.
 	/// </summary>
 	public void LoadCommon(IconLoadingLocation location, bool isSell = true, bool isComunicateNetwork = true, int loadPriority = 0, bool isKeepBgm = false)
 	{
 		UnloadCommon();
+		if (isKeepBgm)
+		{
+			CriComponent.SoundManager.isKeepBGM = true;
+		}
 		loadingLocation = location;
 		ShowLoading(location);
 		foreach (string uiName in owner.uiList ?? new string[0])

@@ -30,5 +30,10 @@ namespace CriComponent
 		public static void StopSE() { playing.RemoveAll(h => h.type == SoundType.SE); }
 
 		public static void Stop(SoundType type) { playing.RemoveAll(h => h.type == type); }
+
+		/// <summary>True while a screen asked to keep the BGM playing through its loading; ResetIsKeepBGM ends that.</summary>
+		public static bool isKeepBGM;
+
+		public static void ResetIsKeepBGM() { isKeepBGM = false; }
 	}
 }

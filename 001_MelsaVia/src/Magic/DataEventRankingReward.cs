@@ -10,5 +10,6 @@ namespace Magic
     [MsgpackTypemap]
     public class DataEventRankingReward : IStructure
     {
+        public int masterEventRankingRewardId;
     } //class DataEventRankingReward
 } //namespace Magic

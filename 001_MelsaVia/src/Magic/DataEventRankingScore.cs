@@ -10,5 +10,7 @@ namespace Magic
     [MsgpackTypemap]
     public class DataEventRankingScore : IStructure
     {
+        public int rankingType;
+        public int rank;
     } //class DataEventRankingScore
 } //namespace Magic
