@@ -28,6 +28,34 @@ namespace Tests
 			File.WriteAllText(file, text);
 		}
 
+		/// <summary>Runs a frame, then more until nothing is pending (at most 300), as the host does.</summary>
+		protected static void Settle()
+		{
+			UnityEngine.Host.Step();
+			UnityEngine.Host.RunUntil(() => !UnityEngine.Host.IsPending, 300);
+		}
+
+		/// <summary>Runs the host on the scene file of start/ with the given standard input; returns what it printed, split at each screen.</summary>
+		protected static string[] RunHost(string scene, string input)
+		{
+			var output = new StringWriter();
+			TextWriter stdout = Console.Out;
+			TextReader stdin = Console.In;
+			Console.SetOut(output);
+			Console.SetIn(new StringReader(input));
+			try
+			{
+				Assert.Equal(0, Start.Program.Main(new[] { Path.Combine(AppContext.BaseDirectory, "../../../../start", scene) }));
+			}
+			finally
+			{
+				Console.SetOut(stdout);
+				Console.SetIn(stdin);
+				Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
+			}
+			return output.ToString().Split("--- screen" + Environment.NewLine);
+		}
+
 		public virtual void Dispose()
 		{
 			UnityEngine.Host.Reset();

@@ -54,12 +54,6 @@ namespace Tests.Dress
 			Settle();
 		}
 
-		protected static void Settle()
-		{
-			Host.Step();
-			Host.RunUntil(() => !Host.IsPending, 300);
-		}
-
 		/// <summary>Taps the active object of that name and lets the frame run.</summary>
 		protected static void Tap(string name)
 		{

@@ -12,22 +12,7 @@ namespace Tests.Scenario
 		[Fact]
 		public void TheExampleSceneShowsEachTextInTurnOnTapsAndAutoModeEndsIt()
 		{
-			string scene = Path.Combine(AppContext.BaseDirectory, "../../../../start/AdvTestScene.json");
-			var output = new StringWriter();
-			TextWriter stdout = Console.Out;
-			TextReader stdin = Console.In;
-			Console.SetOut(output);
-			Console.SetIn(new StringReader("tap btnStart\ntap MelsaVia\ntap MelsaVia\ntap MelsaVia\ntap advui\n"));
-			try
-			{
-				Assert.Equal(0, Start.Program.Main(new[] { scene }));
-			}
-			finally
-			{
-				Console.SetOut(stdout);
-				Console.SetIn(stdin);
-			}
-			string[] screens = output.ToString().Split("--- screen" + Environment.NewLine);
+			string[] screens = RunHost("AdvTestScene.json", "tap btnStart\ntap MelsaVia\ntap MelsaVia\ntap MelsaVia\ntap advui\n");
 			Assert.Equal(7, screens.Length);
 			Assert.Equal("", screens[1]);
 			Assert.Equal("MelsaVia/pop/label: [4D2C03]ようこそ、魔法の学園へ。[-]" + Environment.NewLine, screens[2]);

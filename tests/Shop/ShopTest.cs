@@ -31,12 +31,6 @@ namespace Tests.Shop
 			Settle();
 		}
 
-		protected static void Settle()
-		{
-			Host.Step();
-			Host.RunUntil(() => !Host.IsPending, 300);
-		}
-
 		protected static void Tap(string name)
 		{
 			GameObject.Find(name).SendMessage("OnClick");

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Xunit;
 
 namespace Tests.Views
@@ -9,23 +8,7 @@ namespace Tests.Views
 		[Fact]
 		public void TheExampleSceneOpensTheShopAndTapsWalkItsJobs()
 		{
-			string scene = Path.Combine(AppContext.BaseDirectory, "../../../../start/ShopScene.json");
-			var output = new StringWriter();
-			TextWriter stdout = Console.Out;
-			TextReader stdin = Console.In;
-			Console.SetOut(output);
-			Console.SetIn(new StringReader("tap item2\ntap btnYes\ntap btnOk\ntap btnReturn\ntap TradeShop_1\ntap btnReturn\ntap btnReturn\n"));
-			try
-			{
-				Assert.Equal(0, Start.Program.Main(new[] { scene }));
-			}
-			finally
-			{
-				Console.SetOut(stdout);
-				Console.SetIn(stdin);
-				Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
-			}
-			string[] screens = output.ToString().Split("--- screen" + Environment.NewLine);
+			string[] screens = RunHost("ShopScene.json", "tap item2\ntap btnYes\ntap btnOk\ntap btnReturn\ntap TradeShop_1\ntap btnReturn\ntap btnReturn\n");
 			Assert.Equal(9, screens.Length);
 			Assert.Contains("UIIsDialog(Clone)/itemGrid/item2/textPrice: 5 (12)", screens[1]);
 			Assert.Contains("UIDialogClose(Clone)/textMessage: 強化素材\nを交換しました。", screens[3]);

@@ -24,12 +24,6 @@ namespace Tests.Views
 			Settle();
 		}
 
-		protected static void Settle()
-		{
-			Host.Step();
-			Host.RunUntil(() => !Host.IsPending, 300);
-		}
-
 		/// <summary>Taps the active object of that name, as the host's `tap NAME` does, and lets the frame run.</summary>
 		protected static void Tap(string name)
 		{
