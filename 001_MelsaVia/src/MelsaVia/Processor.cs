@@ -30,7 +30,7 @@ namespace MelsaVia
 
 		public MelsaViaPlayMode playMode { get; set; }
 
-		/// <summary>Values the If commands test, by key</summary>
+		/// <summary>Values the If commands test, by key; Device hands in the quest list's</summary>
 		public Dictionary<string, string> processerData { get; set; }
 
 		public bool isLoadFinished { get; private set; }
@@ -53,14 +53,12 @@ namespace MelsaVia
 		{
 			this.config = config;
 			path = filepath + "/" + filename;
-			processerData = new Dictionary<string, string>();
 		}
 
 		public Processor(Config config, TextAsset textAsset)
 		{
 			this.config = config;
 			this.textAsset = textAsset;
-			processerData = new Dictionary<string, string>();
 		}
 
 		/// <summary>
