@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -33,6 +34,29 @@ namespace Tests
 		{
 			UnityEngine.Host.Step();
 			UnityEngine.Host.RunUntil(() => !UnityEngine.Host.IsPending, 300);
+		}
+
+		/// <summary>Taps the active object of that name, as the host's `tap NAME` does, and runs a frame, then (settle) more until nothing is pending.</summary>
+		protected static void Tap(string name, bool settle = true)
+		{
+			UnityEngine.GameObject.Find(name).SendMessage("OnClick");
+			if (settle) Settle();
+			else UnityEngine.Host.Step();
+		}
+
+		/// <summary>The text of the label whose path ends with path, or null when none is on the screen.</summary>
+		protected static string Text(string path)
+		{
+			string line = Screen.FirstOrDefault(x => x.Contains("/" + path + ": "));
+			return line?.Substring(line.IndexOf(": ") + 2);
+		}
+
+		protected static List<string> Screen { get { return UILabel.ScreenLines(); } }
+
+		/// <summary>The current state of the machine on the object of that name.</summary>
+		protected static string StateOf(string fsmObject)
+		{
+			return UnityEngine.GameObject.Find(fsmObject).GetComponent<Arbor.ArborFSM>().currentState?.name;
 		}
 
 		/// <summary>Runs the host on the scene file of start/ with the given standard input; returns what it printed, split at each screen.</summary>

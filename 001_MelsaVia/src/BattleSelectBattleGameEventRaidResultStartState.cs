@@ -4,7 +4,6 @@ using Arbor;
 using Aries.Common;
 using Magic;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Shows the raid score breakdown, grants ranking rewards, then may offer a help request for an

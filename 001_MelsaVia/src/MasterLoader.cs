@@ -27,11 +27,8 @@ public class MasterLoader : InvariablyStaticMonoBehaviour<MasterLoader>
 	public MasterBattle Battle { get { return Table<MasterBattle>(); } }
 	public MasterBattleMission BattleMission { get { return Table<MasterBattleMission>(); } }
 	public MasterBattleOpenTrigger BattleOpenTrigger { get { return Table<MasterBattleOpenTrigger>(); } }
-	public MasterBattlePrison BattlePrison { get { return Table<MasterBattlePrison>(); } }
 	public MasterBattleStartCondition BattleStartCondition { get { return Table<MasterBattleStartCondition>(); } }
 	public MasterCommonConfig CommonConfig { get { return Table<MasterCommonConfig>(); } }
-	public MasterCharacterReaction CharacterReaction { get { return Table<MasterCharacterReaction>(); } }
-	public MasterCharacterTalk CharacterTalk { get { return Table<MasterCharacterTalk>(); } }
 	public MasterDress Dress { get { return Table<MasterDress>(); } }
 	public MasterDressEvolve DressEvolve { get { return Table<MasterDressEvolve>(); } }
 	public MasterDressLeaderSkill DressLeaderSkill { get { return Table<MasterDressLeaderSkill>(); } }

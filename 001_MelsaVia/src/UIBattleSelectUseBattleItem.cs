@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>バトル戦闘選択　使用する対魔文字 View</summary>
 public class UIBattleSelectUseBattleItem : NGUIComponents.UIClassBase

@@ -127,11 +127,8 @@ public class TweenFill : UITweener
 	public float from = 1f;
 	public float to = 1f;
 
-	protected override void OnUpdate(float f)
-	{
-		var sprite = GetComponent<UIBasicSprite>();
-		if (sprite != null) sprite.fillAmount = Mathf.Lerp(from, to, f);
-	}
+	/// <summary>The fill is drawn, not read: nothing to update here.</summary>
+	protected override void OnUpdate(float f) { }
 }
 
 public class TweenPosition : UITweener

@@ -45,7 +45,6 @@ public class UIBasicSprite : UIWidget
 	public enum Type { Simple, Sliced, Tiled, Filled, Advanced }
 
 	public Type type;
-	public float fillAmount = 1f;
 }
 
 [Serializable]
@@ -69,15 +68,9 @@ public class UIPanel : UIRect
 	public Vector2 clipOffset;
 	public int depth;
 	public int sortingOrder;
-	public Vector2 clipCenter;
-	public Vector2 clipSize;
 
-	/// <summary>Sets the clipped region's centre and size.</summary>
-	public void SetRect(float x, float y, float width, float height)
-	{
-		clipCenter = new Vector2(x, y);
-		clipSize = new Vector2(width, height);
-	}
+	/// <summary>Sets the clipped region's centre and size (nothing is drawn here).</summary>
+	public void SetRect(float x, float y, float width, float height) { }
 }
 
 public class UIGrid : MonoBehaviour

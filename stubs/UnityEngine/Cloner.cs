@@ -58,7 +58,6 @@ namespace UnityEngine
 			map[original.transform] = clone.transform;
 			clone.transform.localPosition = original.transform.localPosition;
 			clone.transform.localScale = original.transform.localScale;
-			clone.transform.localRotation = original.transform.localRotation;
 			foreach (var c in original.components)
 			{
 				if (c is Transform || c.destroyed) continue;

@@ -171,8 +171,6 @@ namespace UnityEngine
 
 		public Vector3 localPosition { get; set; }
 		public Vector3 localScale { get; set; } = Vector3.one;
-		public Quaternion localRotation { get; set; } = Quaternion.identity;
-		public Vector3 localEulerAngles { get; set; }
 
 		public Vector3 position
 		{
@@ -221,20 +219,6 @@ namespace UnityEngine
 				t = next;
 			}
 			return t;
-		}
-
-		public void SetAsLastSibling()
-		{
-			if (parentValue == null) return;
-			parentValue.children.Remove(this);
-			parentValue.children.Add(this);
-		}
-
-		public void SetAsFirstSibling()
-		{
-			if (parentValue == null) return;
-			parentValue.children.Remove(this);
-			parentValue.children.Insert(0, this);
 		}
 
 		public int GetSiblingIndex() { return parentValue == null ? 0 : parentValue.children.IndexOf(this); }

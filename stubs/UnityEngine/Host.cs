@@ -109,7 +109,6 @@ namespace UnityEngine
 
 			Input.keysDown.Clear();
 			Time.time += Time.deltaTime;
-			Time.frameCount++;
 		}
 
 		static void RunLater()
@@ -152,7 +151,6 @@ namespace UnityEngine
 			inFlight = 0;
 			Input.keysDown.Clear();
 			Time.time = 0f;
-			Time.frameCount = 0;
 			onReset?.Invoke();
 		}
 
@@ -243,10 +241,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get { return 1f / 30f; } }
-		public static float unscaledDeltaTime { get { return deltaTime; } }
 		public static float time { get; internal set; }
-		public static float realtimeSinceStartup { get { return time; } }
-		public static float timeScale { get; set; } = 1f;
-		public static int frameCount { get; internal set; }
 	}
 }

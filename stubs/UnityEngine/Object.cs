@@ -43,8 +43,6 @@ namespace UnityEngine
 			Host.After(t, () => Destroy(obj));
 		}
 
-		public static void DestroyImmediate(Object obj) { Host.DestroyNow(obj); }
-
 		public static void DontDestroyOnLoad(Object obj) { }
 
 		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }

@@ -9,12 +9,8 @@ namespace UnityEngine
 		public static Action<string> output = Console.WriteLine;
 
 		public static void Log(object message) { output(message?.ToString() ?? "Null"); }
-		public static void LogFormat(string format, params object[] args) { Log(string.Format(format, args)); }
 		public static void LogWarning(object message) { Log("Warning: " + message); }
-		public static void LogWarningFormat(string format, params object[] args) { LogWarning(string.Format(format, args)); }
 		public static void LogError(object message) { Log("Error: " + message); }
-		public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
-		public static void LogException(Exception exception) { LogError(exception); }
 		public static void Assert(bool condition) { if (!condition) LogError("Assertion failed"); }
 		public static bool isDebugBuild { get { return true; } }
 	}
@@ -31,7 +27,6 @@ namespace UnityEngine
 		public static Vector2 one { get { return new Vector2(1f, 1f); } }
 		public static Vector2 right { get { return new Vector2(1f, 0f); } }
 		public static Vector2 up { get { return new Vector2(0f, 1f); } }
-		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
 
 		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
 		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
@@ -60,7 +55,6 @@ namespace UnityEngine
 		public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
 		public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
 		public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
-		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
 
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
 		{
@@ -79,19 +73,6 @@ namespace UnityEngine
 		public override bool Equals(object o) { return o is Vector3 v && v == this; }
 		public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() ^ z.GetHashCode(); }
 		public override string ToString() { return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ", " + z.ToString("F1") + ")"; }
-	}
-
-	[Serializable]
-	public struct Quaternion
-	{
-		public float x;
-		public float y;
-		public float z;
-		public float w;
-
-		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
-
-		public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
 	}
 
 	[Serializable]
@@ -148,15 +129,12 @@ namespace UnityEngine
 
 	public static class Mathf
 	{
-		public const float PI = (float)Math.PI;
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static int Abs(int i) { return Math.Abs(i); }
 		public static bool Approximately(float a, float b) { return Math.Abs(b - a) < Math.Max(1e-6f * Math.Max(Math.Abs(a), Math.Abs(b)), float.Epsilon * 8f); }
 		public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
 		public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
 		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
-		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
-		public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
 		public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
 		public static int Clamp(int value, int min, int max) { return value < min ? min : value > max ? max : value; }
 		public static float Clamp01(float value) { return Clamp(value, 0f, 1f); }
@@ -171,7 +149,6 @@ namespace UnityEngine
 	{
 		static System.Random random = new System.Random();
 
-		public static void InitState(int seed) { random = new System.Random(seed); }
 		/// <summary>Integer range, max exclusive.</summary>
 		public static int Range(int min, int max) { return max <= min ? min : random.Next(min, max); }
 		/// <summary>Float range, max inclusive.</summary>
@@ -181,8 +158,6 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		public static bool GetMouseButtonUp(int button) { return false; }
-		public static bool GetMouseButtonDown(int button) { return false; }
 		/// <summary>The stand-in's own: the keys down in this frame. A test adds one before a frame; each frame lets them go at its end.</summary>
 		public static readonly System.Collections.Generic.HashSet<KeyCode> keysDown = new System.Collections.Generic.HashSet<KeyCode>();
 		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
@@ -204,25 +179,5 @@ namespace UnityEngine
 
 	[AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
 	public sealed class ContextMenu : Attribute { public ContextMenu(string itemName) { } }
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
 }
 
-namespace UnityEngine.Serialization
-{
-	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
-	public sealed class FormerlySerializedAsAttribute : Attribute { public FormerlySerializedAsAttribute(string oldName) { } }
-}
-
-namespace UnityEngine.UI
-{
-	/// <summary>Unity's uGUI namespace: imported by the files, no type of it is used.</summary>
-	public static class UGUIPlaceholder { }
-}
-
-namespace UnityEngine.Profiling
-{
-	/// <summary>Unity's profiler namespace: imported by one file, no type of it is used.</summary>
-	public static class ProfilerPlaceholder { }
-}

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text.Json;
-using Arbor;
 using Magic;
 using UnityEngine;
 
@@ -54,32 +53,15 @@ namespace Tests.Dress
 			Settle();
 		}
 
-		/// <summary>Taps the active object of that name and lets the frame run.</summary>
-		protected static void Tap(string name)
-		{
-			GameObject.Find(name).SendMessage("OnClick");
-			Settle();
-		}
-
 		protected static void BackKey()
 		{
 			Input.keysDown.Add(KeyCode.Escape);
 			Settle();
 		}
 
-		protected static string Text(string name)
-		{
-			return GameObject.Find(name).GetComponent<UILabel>().text;
-		}
-
 		protected static bool Shown(string name)
 		{
 			return GameObject.Find(name) != null;
-		}
-
-		protected static string StateOf(string fsmObject)
-		{
-			return GameObject.Find(fsmObject).GetComponent<ArborFSM>().currentState?.name;
 		}
 	}
 }

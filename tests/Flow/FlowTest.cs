@@ -1,4 +1,3 @@
-using Arbor;
 using UnityEngine;
 
 namespace Tests.Flow
@@ -12,12 +11,6 @@ namespace Tests.Flow
 		protected static void Load(string scene)
 		{
 			foreach (var go in Prefab.Load(scene)) Host.Activate(go);
-		}
-
-		/// <summary>The current state of the machine on the object of that name.</summary>
-		protected static string StateOf(string fsmObject)
-		{
-			return GameObject.Find(fsmObject).GetComponent<ArborFSM>().currentState?.name;
 		}
 	}
 }

@@ -17,7 +17,7 @@ namespace Tests.Quest
 				new UIBattleSelectWorld.WorldData { textTitle = "レイド", battleType = UIBattleSelectWorld.BattleType.RaidEvent, limitTimeNum = 3, limitTimeUnit = "日", flagFinished = false } };
 			var areas = new List<UIBattleSelectWorld.AreaIconData> { new UIBattleSelectWorld.AreaIconData { textArea = "森" }, new UIBattleSelectWorld.AreaIconData { textArea = "湖", iconNewVisible = true } };
 			view.Initialize(2, 0, worlds, 0, areas, 1, "", t => calls.Add("tab " + t), (t, w) => calls.Add("world " + t + " " + w), (t, w, a) => calls.Add("area " + t + " " + w + " " + a), () => calls.Add("back"));
-			Tap("tab1");
+			Tap("tab1", settle: false);
 			view.selectWorldContainer.CenterOn(1);
 			Assert.True(GameObject.Find("touchDisablePanel"));
 			Settle();

@@ -31,24 +31,6 @@ namespace Tests.Shop
 			Settle();
 		}
 
-		protected static void Tap(string name)
-		{
-			GameObject.Find(name).SendMessage("OnClick");
-			Settle();
-		}
-
-		/// <summary>The text of the label whose path ends with path, or null when none is on the screen.</summary>
-		protected static string Text(string path)
-		{
-			string line = UILabel.ScreenLines().FirstOrDefault(x => x.Contains("/" + path + ": "));
-			return line?.Substring(line.IndexOf(": ") + 2);
-		}
-
-		protected static string StateOf(string fsmObject)
-		{
-			return GameObject.Find(fsmObject).GetComponent<ArborFSM>().currentState?.name;
-		}
-
 		public override void Dispose()
 		{
 			UnityEngine.Resources.roots.Remove(startResources);

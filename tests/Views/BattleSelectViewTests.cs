@@ -46,7 +46,7 @@ namespace Tests.Views
 				[ { "prefab": "UI_UIDialogExplainBattleUseItem" },
 				  { "name": "Controller", "components": [ { "type": "UIDialogExplainBattleUseItemTestController", "fields": { "view": "UIDialogExplainBattleUseItem" } } ] } ]
 				""");
-			Tap("btnReturn");
+			Tap("btnReturn", settle: false);
 			Assert.Empty(log);
 			Settle();
 			Assert.Equal(new[] { "「もどる」ボタンが押下されました" }, log);

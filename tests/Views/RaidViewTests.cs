@@ -19,7 +19,7 @@ namespace Tests.Views
 
 			Tap("0");
 			Assert.False(GameObject.Find("0").GetComponent<XIUIFrameButton>().IsEnabled);
-			Tap("btnOk");
+			Tap("btnOk", settle: false);
 			Assert.Empty(log);
 			Settle();
 			Assert.Equal(new[] { "「OK」ボタンが押下されました", "◆選択 = 0" }, log);
@@ -92,7 +92,7 @@ namespace Tests.Views
 			Assert.False(GameObject.Find("boss0"));
 			Assert.True(GameObject.Find("animTouchStart"));
 
-			Tap("touchDisplay");
+			Tap("touchDisplay", settle: false);
 			Assert.Single(log);
 			Settle();
 			Assert.Equal(new[] { "***** TestAnimationStart !!", "***** TestAnimationEnd !!" }, log);

@@ -19,7 +19,7 @@ namespace Tests.Views
 			Assert.Contains("UIIsDialogItem(Clone)/btnYes: 交換する", screen);
 			Assert.False(GameObject.Find("btnLaw"));
 
-			Tap("btnYes");
+			Tap("btnYes", settle: false);
 			Assert.False(yes);
 			Settle();
 			Assert.True(yes);

@@ -29,7 +29,7 @@ namespace Tests.Views
 			Tap("item2");
 			Assert.Equal("「商品情報リスト番号 = 2」の商品ボタンが押下されました", log[0]);
 
-			Tap("btnReturn");
+			Tap("btnReturn", settle: false);
 			Assert.Equal(new[] { "「もどる」ボタンが押下されました" }, log.GetRange(1, log.Count - 1));
 			Settle();
 			Assert.Equal("ダイアログを隠しました", log[2]);

@@ -23,14 +23,5 @@ namespace Tests.Views
 			foreach (var go in Prefab.Load(scene)) Host.Activate(go);
 			Settle();
 		}
-
-		/// <summary>Taps the active object of that name, as the host's `tap NAME` does, and lets the frame run.</summary>
-		protected static void Tap(string name)
-		{
-			GameObject.Find(name).SendMessage("OnClick");
-			Host.Step();
-		}
-
-		protected static List<string> Screen { get { return UILabel.ScreenLines(); } }
 	}
 }

@@ -1,13 +1,14 @@
-namespace Magic{
 using System.Collections.Generic;
 using Aries.Common;
 using Aries.Http;
 
-	/// <summary>
-	/// Tells the server an adventure starts and keeps its state (one DataAdventureState) before
-	/// calling back.
-	/// </summary>
-	public class AdventureStartTask : UniqueConnectionTask
+namespace Magic
+{
+    /// <summary>
+    /// Tells the server an adventure starts and keeps its state (one DataAdventureState) before
+    /// calling back.
+    /// </summary>
+    public class AdventureStartTask : UniqueConnectionTask
     {
         const string ROOTING = "/game_client/api/adventure/start";
 

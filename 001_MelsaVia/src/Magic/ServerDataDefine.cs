@@ -1,5 +1,4 @@
 using Aries.Http;
-using UnityEngine.Profiling;
 using Debug = UnityEngine.Debug;
 
 namespace Magic
