@@ -1,6 +1,7 @@
-// The host (no Unity counterpart): loads a scene, runs the frame loop, reads `tap NAME`, `wait N` and `show` lines from
+// The host (no Unity counterpart): loads a scene, runs the frame loop, reads `tap NAME [N]`, `wait N` and `show` lines from
 // standard input and after each runs frames until nothing is pending, then prints the screen (Debug.Log goes to stdout).
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -33,13 +34,14 @@ namespace Start
 			string line;
 			while ((line = Console.ReadLine()) != null)
 			{
-				string[] words = line.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
+				string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
 				if (words.Length == 0) continue;
-				if (words[0] == "tap" && words.Length == 2) Tap(words[1]);
-				else if (words[0] == "wait" && words.Length == 2 && int.TryParse(words[1], out int frames)) Host.Run(frames);
+				int number = 0;
+				if (words[0] == "tap" && (words.Length == 2 || words.Length == 3 && int.TryParse(words[2], out number))) Tap(words[1], number);
+				else if (words[0] == "wait" && words.Length == 2 && int.TryParse(words[1], out number)) Host.Run(number);
 				else if (words[0] != "show")
 				{
-					Console.WriteLine("? tap NAME | wait N | show");
+					Console.WriteLine("? tap NAME [N] | wait N | show");
 					continue;
 				}
 				Settle();
@@ -47,16 +49,18 @@ namespace Start
 			return 0;
 		}
 
-		/// <summary>The player's user and items, as the game's login caches them.</summary>
+		/// <summary>The player's user, items, gem balance and characters, as the game's login caches them.</summary>
 		class Login
 		{
 			public DataUserGame dataUserGame;
 			public DataItem[] dataItemList;
+			public PaymentBalanceGem balanceGem;
+			public DataCharacter[] dataCharacterList;
 		}
 
 		/// <summary>
 		/// Starts the game-server stand-in with the player's state (player.json in resources, if there is one), points
-		/// the game at it and caches the player's user and items as the game's login would.
+		/// the game at it and caches the player's user, items, gem balance and characters as the game's login would.
 		/// </summary>
 		public static GameServer StartGameServer(string resources)
 		{
@@ -68,15 +72,31 @@ namespace Start
 			Login login = JsonSerializer.Deserialize<Login>(player, new JsonSerializerOptions { IncludeFields = true });
 			MemoryDataStore.Instance.SetModel(login.dataUserGame);
 			MemoryDataStore.Instance.SetModel("GameRootDataItemList", login.dataItemList);
+			MemoryDataStore.Instance.SetModel(login.balanceGem);
+			MemoryDataStore.Instance.SetModel(login.dataCharacterList);
 			return server;
 		}
 
-		/// <summary>Sends OnClick to the active object of that name (breadth first from the scene roots).</summary>
-		static void Tap(string name)
+		/// <summary>Sends OnClick to the index-th (from 0) active object of that name that is not faded out.</summary>
+		static void Tap(string name, int index)
 		{
-			GameObject go = GameObject.Find(name);
+			GameObject go = Find(name, index);
 			if (go == null) Console.WriteLine("no active object " + name);
 			else go.SendMessage("OnClick");
+		}
+
+		/// <summary>The index-th active object of that name a player sees (not faded out), breadth first from the scene roots.</summary>
+		public static GameObject Find(string name, int index)
+		{
+			var queue = new Queue<GameObject>(Host.Roots);
+			while (queue.Count > 0)
+			{
+				GameObject go = queue.Dequeue();
+				if (!go.activeInHierarchy) continue;
+				if (go.name == name && UIRect.IsSeen(go.transform) && index-- == 0) return go;
+				foreach (Transform child in go.transform) queue.Enqueue(child.gameObject);
+			}
+			return null;
 		}
 
 		/// <summary>Runs a frame, then more until nothing is pending (at most MaxFrames), and prints the screen.</summary>

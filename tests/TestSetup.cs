@@ -39,7 +39,7 @@ namespace Tests
 		/// <summary>Taps the active object of that name, as the host's `tap NAME` does, and runs a frame, then (settle) more until nothing is pending.</summary>
 		protected static void Tap(string name, bool settle = true)
 		{
-			UnityEngine.GameObject.Find(name).SendMessage("OnClick");
+			Start.Program.Find(name, 0).SendMessage("OnClick");
 			if (settle) Settle();
 			else UnityEngine.Host.Step();
 		}

@@ -9,6 +9,16 @@ public abstract class UIRect : MonoBehaviour
 	[SerializeField] protected float mAlpha = 1f;
 
 	public float alpha { get { return mAlpha; } set { mAlpha = value; } }
+
+	/// <summary>The stand-in's own: false when the object or one above it holds a rect faded to alpha 0, as NGUI multiplies them.</summary>
+	public static bool IsSeen(Transform t)
+	{
+		for (; t != null; t = t.parent)
+		{
+			foreach (var rect in t.GetComponents<UIRect>()) if (rect.alpha == 0f) return false;
+		}
+		return true;
+	}
 }
 
 public class UIWidget : UIRect
@@ -23,7 +33,7 @@ public class UILabel : UIWidget
 	public string text;
 	public Color effectColor = Color.black;
 
-	/// <summary>The stand-in's screen: the path and text of each active label with text, scene roots in order, depth first.</summary>
+	/// <summary>The stand-in's screen: the path and text of each active label with text that is not faded out, scene roots in order, depth first.</summary>
 	public static List<string> ScreenLines()
 	{
 		var lines = new List<string>();
@@ -31,7 +41,7 @@ public class UILabel : UIWidget
 		{
 			foreach (var label in root.GetComponentsInChildren<UILabel>())
 			{
-				if (label.isActiveAndEnabled && !string.IsNullOrEmpty(label.text)) lines.Add(PathOf(label.transform) + ": " + label.text);
+				if (label.isActiveAndEnabled && !string.IsNullOrEmpty(label.text) && IsSeen(label.transform)) lines.Add(PathOf(label.transform) + ": " + label.text);
 			}
 		}
 		return lines;
@@ -140,9 +150,10 @@ public class UIButton : MonoBehaviour
 {
 	public List<EventDelegate> onClick = new List<EventDelegate>();
 
-	/// <summary>A tap: runs the onClick delegates set in the prefab.</summary>
+	/// <summary>A tap: runs the onClick delegates set in the prefab, unless the object's own collider is disabled.</summary>
 	void OnClick()
 	{
-		if (enabled) EventDelegate.Execute(onClick);
+		Collider collider = GetComponent<Collider>();
+		if (enabled && (collider == null || collider.enabled)) EventDelegate.Execute(onClick);
 	}
 }

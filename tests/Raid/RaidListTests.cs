@@ -44,6 +44,9 @@ namespace Tests.Raid
 			Assert.Contains(Row + "encounterRoot/encounterGrid/raidInfo0/textBossLevel: Lv.20", screen);
 			Assert.True(GameObject.Find("defeatedStamp").GetComponent<UISprite>().enabled);
 			Assert.Equal(2, GameRoot.Instance.dataRaidListID);
+			// A defeated boss can't be picked.
+			Tap("raidInfo0");
+			Assert.Equal("QuestTop", StateOf("Flow"));
 		}
 
 		[Fact]
@@ -67,7 +70,6 @@ namespace Tests.Raid
 			RaidMasters();
 			StartRaidServer("", """ "dataUserGame":{"eventLife":12},"dataItemList":[{"masterItemId":8000,"num":1}],"balanceGem":{"totalGem":8}, """);
 			OpenRaidList();
-			HcWallet.Instance.Set(new PaymentBalanceGem { totalGem = 8 });
 			Tap("btnLifePlus");
 			Assert.Contains("GameUIRoot/SystemDialog/UIDialogClose(Clone)/textMessage: 現在、ららライフが満タンのため\n回復することができません。\n", Screen);
 			Tap("btnOk");

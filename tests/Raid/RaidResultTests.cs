@@ -65,8 +65,9 @@ namespace Tests.Raid
 			Assert.Equal(0L, ((Dictionary<string, object>)((List<object>)server.player["helpRequests"]).Single())["helpRequestType"]);
 			Assert.Equal("RaidResult", StateOf("GameFlow"));
 
-			GameObject.Find("SystemDialog").transform.Find("UIDialogClose(Clone)").Find("btnOk").gameObject.SendMessage("OnClick");
-			Host.Step();
+			// The faded help dialog takes no more taps: this one reaches the notice.
+			Tap("btnOk");
+			Assert.Single((List<object>)server.player["helpRequests"]);
 			Assert.Equal("Next", StateOf("GameFlow"));
 			Assert.Null(Store.GetModel<DataRaidBossEncount>());
 		}

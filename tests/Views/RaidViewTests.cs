@@ -66,7 +66,9 @@ namespace Tests.Views
 			Settle();
 			var screen = Screen;
 			Assert.Contains("UIEv002RaidResult/textDamage: 12345", screen);
-			Assert.Contains("UIEv002RaidResult/textPtBonus: 50", screen);
+			Assert.Contains("UIEv002RaidResult/ptBonusVisible/textPtBonus: 50", screen);
+			// No item points: their group hides the count.
+			Assert.DoesNotContain(screen, l => l.Contains("textItemPoint"));
 			Assert.Contains("UIEv002RaidResult/textRankTotalPt: 5", screen);
 			Assert.Contains("UIEv002RaidResult/textRankUpTotalPt: 7", screen);
 			Assert.Contains("UIEv002RaidResult/textNumBy: 2", screen);
