@@ -38,6 +38,20 @@ namespace Tests.Scenario
 		}
 
 		[Fact]
+		public void AutoModeWaitsOnAnAddedMonologLineForItsLength()
+		{
+			Processor processor = Play(
+				Row("MonologMessageNew", "name", "m"),
+				Row("MonologMessageAdd", "name", "m", "message", "Hello"));
+			processor.playMode = MelsaViaPlayMode.Auto;
+			// five characters at 0.1 s, plus 1.0 s for a text: 45 frames
+			Host.Run(40);
+			Assert.False(processor.isEnd);
+			Host.Run(10);
+			Assert.True(processor.isEnd);
+		}
+
+		[Fact]
 		public void BalloonsGoIntoTheLogAndHide()
 		{
 			Processor processor = Play(

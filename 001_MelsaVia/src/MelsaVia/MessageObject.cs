@@ -56,6 +56,10 @@ namespace MelsaVia
 			if (alpha > 0f)
 			{
 				processor.WaitInput();
+				if (!processor.isSetAutoWaitTime)
+				{
+					processor.localWaitTime = MagicSystemUtility.CheckStringNumToTime(message) + ((MagicConfig)Device.config).adjustAutoWaitTimeWords;
+				}
 			}
 		}
 
