@@ -49,6 +49,17 @@ namespace Tests.Scenario
 		}
 
 		[Fact]
+		public void RemovedVoicePlayerStopsItsVoice()
+		{
+			SoundManager.playing.Clear();
+			Play(
+				Row("SoundPlayerVoiceNew", "name", "voice"),
+				Row("SoundPlayerVoicePlay", "name", "voice", "soundKey", "v_001"),
+				Row("SoundPlayerVoiceRemove", "name", "voice"));
+			Assert.Null(Playing(SoundType.VOICE));
+		}
+
+		[Fact]
 		public void IfRunsTheFirstBranchWhoseExpHolds()
 		{
 			string[] script =

@@ -3,7 +3,7 @@ using CriComponent;
 namespace MelsaVia
 {
 	/// <summary>
-	/// Plays one voice at a time.
+	/// Plays one voice at a time, and stops it when removed.
 	/// </summary>
 	public class SoundPlayerVoiceObject : ScenarioObject
 	{
@@ -22,6 +22,11 @@ namespace MelsaVia
 				handle.Stop();
 				handle = null;
 			}
+		}
+
+		void OnDestroy()
+		{
+			Stop();
 		}
 	}
 }
