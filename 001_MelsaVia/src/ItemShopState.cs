@@ -484,6 +484,8 @@ public class ItemShopState : MagicStateBehaviour
 	public IEnumerator UpdateProductAndBalance(Action onFailed = null)
 	{
 		isRestoreOrderEnd = false;
+		isBalanceLoaded = false;
+		isProductListLoaded = false;
 		isRestoreOrderFailed = false;
 		StartCoroutine(UpdateRestoreOrder(onFailed));
 

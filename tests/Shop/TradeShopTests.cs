@@ -6,7 +6,7 @@ namespace Tests.Shop
 	public class TradeShopTests : ShopTest
 	{
 		[Fact]
-		public void TheListShowsTheOpenShopsABannerOpensItsItemsAndReturnLeavesAfterTheEndAnimation()
+		public void TheListShowsTheOpenShopsEachBannerOpensItsOwnItemsAndReturnLeavesAfterTheEndAnimation()
 		{
 			Open("TradeShop");
 
@@ -16,11 +16,17 @@ namespace Tests.Shop
 			Assert.Equal("日", Text("TradeShop_1/limit/limitTimeUnit"));
 			Assert.Null(Text("TradeShop_2/limit/limitTimeUnit"));
 
+			Tap("TradeShop_1");
+			Assert.Equal("限定ドレス", Text("item0/textName"));
+			Tap("btnReturn");
 			Tap("TradeShop_2");
 			Assert.Equal("ItemShop", StateOf("TradeShopFlow"));
 			Assert.Equal("交換所", Text("UIIsDialog(Clone)/titleText"));
 			Assert.Equal("100 (500)", Text("item0/textPrice"));
 			Assert.Null(Text("item1/textPrice"));
+			Tap("item0");
+			Assert.Equal("スタミナ回復薬", Text("UIIsDialogItem(Clone)/itemInfo/textName"));
+			Tap("btnNo");
 
 			Tap("btnReturn");
 			Assert.Equal("List", StateOf("TradeShopFlow"));
