@@ -34,7 +34,8 @@ public partial class GameServer
 	/// <summary>
 	/// Exchanges a shop row ("itemShop": masterItemShopId, currencyItemId, price, masterItemId,
 	/// num): checks the row's remaining limit and the currency (5000 is the riff of dataUserGame,
-	/// any other an item), pays, grants the item and answers with the items changed.
+	/// 4000 the gems of balanceGem, any other an item), pays, grants the item and answers with the
+	/// items changed.
 	/// </summary>
 	private object Exchange(Dictionary<string, object> request)
 	{
@@ -47,14 +48,14 @@ public partial class GameServer
 		}
 		List<object> changed = new List<object>();
 		long currency = Get(shop, "currencyItemId");
-		Dictionary<string, object> wallet = currency == 5000 ? (Dictionary<string, object>)player["dataUserGame"] : Find("dataItemList", "masterItemId", currency);
-		string field = currency == 5000 ? "riff" : "num";
+		Dictionary<string, object> wallet = currency == 5000 ? (Dictionary<string, object>)player["dataUserGame"] : currency == 4000 ? (Dictionary<string, object>)player.GetValueOrDefault("balanceGem") : Find("dataItemList", "masterItemId", currency);
+		string field = currency == 5000 ? "riff" : currency == 4000 ? "totalGem" : "num";
 		if (wallet == null || Get(wallet, field) < Get(shop, "price"))
 		{
 			throw new LogicalError(ShortOfCurrency);
 		}
 		wallet[field] = Get(wallet, field) - Get(shop, "price");
-		if (currency != 5000)
+		if (field == "num")
 		{
 			changed.Add(wallet);
 		}
@@ -87,7 +88,10 @@ public partial class GameServer
 	/// <summary>Codes of the follow errors.</summary>
 	public const int FollowSelf = 10390104, FollowedAlready = 10390105;
 
-	/// <summary>Follows the player of openUserId: adds a "friends" entry of the follow list (type 0); not oneself, not twice.</summary>
+	/// <summary>
+	/// Follows the helper of openUserId ("dataQuestHelperListRecommend"): adds it to the follow list,
+	/// the "friends" entries of type 0; not oneself, not twice.
+	/// </summary>
 	private object FollowAdd(Dictionary<string, object> request)
 	{
 		object openUserId = request["openUserId"];
@@ -95,25 +99,35 @@ public partial class GameServer
 		{
 			throw new LogicalError(FollowSelf);
 		}
-		if (List("friends").Any(x => Get(x, "listType") == 0 && Equals(((Dictionary<string, object>)x).GetValueOrDefault("openUserId"), openUserId)))
+		Func<object, bool> named = x => Equals(((Dictionary<string, object>)x).GetValueOrDefault("openUserId"), openUserId);
+		if (Friends(Map("listType", 0L)).Any(named))
 		{
 			throw new LogicalError(FollowedAlready);
 		}
-		List("friends").Add(Map("listType", 0L, "openUserId", openUserId));
+		Dictionary<string, object> helper = (Dictionary<string, object>)List("dataQuestHelperListRecommend").FirstOrDefault(named) ?? throw new LogicalError(NotFound);
+		List("friends").Add(new Dictionary<string, object>(helper) { ["listType"] = 0L });
 		return Map();
 	}
 
 	private object QuestHelper(Dictionary<string, object> request)
 	{
-		object helper = List("dataQuestHelperListFollow").Concat(List("dataQuestHelperListRecommend")).FirstOrDefault(x =>
+		object helper = Friends(Map("listType", 0L)).Concat(List("dataQuestHelperListRecommend")).FirstOrDefault(x =>
 			Get(x, "userId") == Get(request, "fid") && Get(x, "dataDressId") == Get(request, "did"));
 		return Map("dataQuestHelper", helper ?? throw new LogicalError(NotFound));
 	}
 
+	/// <summary>
+	/// The party, the battle's missions and the helpers: the follow list ("friends" of type 0) as the
+	/// followed helpers and the follows, the recommended helpers not followed.
+	/// </summary>
 	private object QuestPrepare(Dictionary<string, object> request)
 	{
-		Dictionary<string, object> reply = Copy("dataPartyList", "dataPartySubList", "dataCharacterList", "dataDressList", "dataDressNoteStepList", "dataFollowList", "dataFollowerList", "dataQuestHelperListFollow", "dataQuestHelperListRecommend");
+		List<object> follows = Friends(Map("listType", 0L));
+		Dictionary<string, object> reply = Copy("dataPartyList", "dataPartySubList", "dataCharacterList", "dataDressList", "dataDressNoteStepList", "dataFollowerList");
 		reply["dataBattleMissionStateList"] = Where("dataBattleMissionStateList", "masterBattleId", request["masterBattleId"]);
+		reply["dataFollowList"] = follows.Select(x => Map("userId", Get(player, "userId"), "followUserId", Get(x, "userId"), "status", Get(x, "followStatus"))).ToList();
+		reply["dataQuestHelperListFollow"] = follows;
+		reply["dataQuestHelperListRecommend"] = List("dataQuestHelperListRecommend").Where(x => !follows.Any(f => Get(f, "userId") == Get(x, "userId"))).ToList();
 		return reply;
 	}
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Arbor;
 using Magic;
 using Tests.Server;
@@ -27,7 +28,7 @@ namespace Tests.Quest
 
 		void Offer(string openUserId, DataFollow follow)
 		{
-			StartServer("""{"openUserId":"me","friends":[]}""");
+			StartServer("""{"openUserId":"me","friends":[],"dataQuestHelperListRecommend":[{"userId":5,"openUserId":"u5","userName":"ミサキ"}]}""");
 			foreach (var go in Prefab.Load(Scene)) Host.Activate(go);
 			GameObject.Find("Game").GetComponent<BattleGameState>().selectedHelperUserData = new UserData
 			{
@@ -43,7 +44,7 @@ namespace Tests.Quest
 		[InlineData("btnYes", "u5", 1, null)]
 		[InlineData("btnYes", "me", 0, "自分自身はフォローできません")]
 		[InlineData("btnNo", "u5", 0, null)]
-		public void The_offer_shows_the_helper_and_each_answer_moves_on(string button, string openUserId, int follows, string warning)
+		public void The_offer_shows_the_helper_each_answer_moves_on_and_a_follow_lists_the_helper_as_followed(string button, string openUserId, int follows, string warning)
 		{
 			Offer(openUserId, null);
 			Wait(() => GameObject.Find("btnYes") && !GameObject.Find("touchDisablePanel"));
@@ -63,7 +64,10 @@ namespace Tests.Quest
 			Host.Step();
 			Assert.Null(Object.FindObjectOfType<UIFriendRequest>());
 			Assert.Empty(MagicViewManager.Instance.loadingManager.icons);
-			Assert.Equal(follows, ((List<object>)server.player["friends"]).Count);
+			Run(new QuestPrepareShortTask(new QuestPrepareShortRequest(9), null));
+			Assert.Equal((follows, 1 - follows), (Store.GetModel<DataFollow[]>().Length, Store.GetModel<DataUserRecommend[]>().Length));
+			Run(new FriendUserListTask(new FriendUserListRequest(0), null));
+			Assert.Equal(follows == 1 ? "ミサキ" : null, Store.GetModel<DataUserFollow[]>().SingleOrDefault()?.userName);
 			Wait(() => UILabel.ScreenLines().Contains("Flow/Game/GameFlow/End/EndFlow/Result/labelExp: 120"));
 		}
 

@@ -24,6 +24,7 @@ namespace Tests.Quest
 			bool prepared = false;
 			QuestPrepareDataStorage.Instance.Connection(9, () => prepared = true);
 			Wait(() => prepared);
+			Store.SetModel<DataUserFollow[]>(null); // as a reply without the followed list
 			var helper = (Dictionary<string, object>)((List<object>)server.player["dataQuestHelperListRecommend"])[0];
 			helper["masterDressId"] = 4L;
 			helper["dressLevel"] = 4L;

@@ -8,7 +8,7 @@ namespace Tests.Server
 	public class TaskTests : ServerTest
 	{
 		const string Helpers = """{"userId":1,"dataBattleMissionStateList":[{"masterBattleId":9},{"masterBattleId":8}],"dataPartyList":[{"partyNo":1}]""" +
-			""","dataQuestHelperListFollow":[{"userId":5,"dataDressId":70,"dressLevel":3,"masterDressNoteStepIds":"1,2"}]}""";
+			""","friends":[{"listType":0,"userId":5,"dataDressId":70,"dressLevel":3,"masterDressNoteStepIds":"1,2"}]}""";
 
 		[Fact]
 		public void ShopStart_stores_the_limits_before_the_callback()
@@ -30,10 +30,10 @@ namespace Tests.Server
 		}
 
 		[Fact]
-		public void ShopExchange_moves_the_counts_and_a_sold_out_row_is_a_logical_error()
+		public void ShopExchange_moves_the_counts_charges_the_gems_and_a_sold_out_row_is_a_logical_error()
 		{
 			Master("MasterItemShop", "masterItemShopId itemGroupId num currencyItemId price limit assetId sort sale itemtext pricetext infotext itemShopGroupId masterScheduleId", "1 0 2 7 3 1 0 0 0 0 0 0 0 0");
-			StartServer("""{"itemShop":[{"masterItemShopId":1,"currencyItemId":7,"price":3,"masterItemId":50,"num":2}],"dataItemShop":[{"masterItemShopId":1,"limitCount":1}]""" +
+			StartServer("""{"itemShop":[{"masterItemShopId":1,"currencyItemId":7,"price":3,"masterItemId":50,"num":2},{"masterItemShopId":2,"currencyItemId":4000,"price":30,"masterItemId":50,"num":1}],"dataItemShop":[{"masterItemShopId":1,"limitCount":1}]""" +
 				""","dataItemList":[{"masterItemId":7,"num":10}],"balanceGem":{"totalGem":40}}""");
 			Store.SetModel("GameRootDataItemList", new[] { new DataItem { masterItemId = 7, num = 10 } });
 			DataItem[] seen = null;
@@ -42,6 +42,9 @@ namespace Tests.Server
 			Assert.Equal(40, Store.GetModel<PaymentBalanceGem>().totalGem);
 			Assert.Equal(0, Store.GetModel<DataItemShop[]>()[0].limitCount);
 			Assert.Equal(7L, ((Dictionary<string, object>)((List<object>)server.player["dataItemList"])[0])["num"]);
+
+			Run(new ItemShopExchangeTask(new ItemShopExchangeRequest { masterItemShopId = 2 }, null));
+			Assert.Equal(10, Store.GetModel<PaymentBalanceGem>().totalGem);
 
 			bool called = false;
 			Run(new ItemShopExchangeTask(new ItemShopExchangeRequest { masterItemShopId = 1 }, () => called = true));
@@ -100,7 +103,7 @@ namespace Tests.Server
 		{
 			StartServer(Helpers);
 			Run(new QuestPrepareShortTask(new QuestPrepareShortRequest(9), null));
-			((Dictionary<string, object>)((List<object>)server.player["dataQuestHelperListFollow"])[0])["dressLevel"] = 4L;
+			((Dictionary<string, object>)((List<object>)server.player["friends"])[0])["dressLevel"] = 4L;
 			DataDressFollow[] seen = null;
 			Run(new QuestHelperTask(new QuestHelperRequest(9, 5, 70), () => seen = Store.GetModel<DataDressFollow[]>()));
 			Assert.Equal(4, seen[0].dressLevel);
