@@ -1,12 +1,12 @@
 using System.Collections.Generic;
 using Aries.Common;
 using Magic;
-using NGUIComponents;
 
 /// <summary>
 /// The dress list screen, as a state: loads the player's dresses (DressListAllTask) into
-/// dressDataList and its common views; its nested states show the dress chosen (dressData), which
-/// is kept in the store under DressDetailCommonState.SaveDressDataInfoKey for the detail screens.
+/// dressDataList and its common views; its nested states show the list (uiDressList) and the dress
+/// chosen from it (dressData), which is kept in the store under
+/// DressDetailCommonState.SaveDressDataInfoKey for the detail screens.
 /// </summary>
 public class DressListState : MagicStateBehaviour
 {
@@ -16,12 +16,12 @@ public class DressListState : MagicStateBehaviour
 
 	public override string[] uiList
 	{
-		get { return new string[] { "UIDressMenu", "UIDressZoom", "UITutorialFocus" }; }
+		get { return new string[] { "UIDressList", "UIDressMenu", "UIDressZoom", "UITutorialFocus" }; }
 	}
 
 	public List<DressData> dressDataList { get; set; }
 
-	public UIClassBase uiDressList { get; set; }
+	public UIDressList uiDressList { get; set; }
 
 	/// <summary>
 	/// The running tutorial; null when none runs.

@@ -11,10 +11,16 @@ namespace Tests.Dress
 			{ "name": "Flow", "components": [ { "type": "ArborFSM", "fields": { "states": [ { "name": "DressList", "behaviours": [ "/Flow/DressList" ] } ] } } ],
 			  "children": [ { "name": "DressList", "components": [ { "type": "DressListState" } ], "children": [
 			    { "name": "ListFlow", "components": [ { "type": "ArborFSM", "fields": { "playOnStart": false, "states": [
-			        { "name": "Menu", "behaviours": [ "/Flow/DressList/ListFlow/Menu" ] },
-			        { "name": "List" }, { "name": "Enhance" }, { "name": "Retype" }, { "name": "Evolve" }, { "name": "Note" } ] } } ],
-			      "children": [ { "name": "Menu", "components": [ { "type": "DressListMenuState", "fields": { "_backStateLink": "List",
+			        { "name": "List", "behaviours": [ "/Flow/DressList/ListFlow/List" ] }, { "name": "Menu", "behaviours": [ "/Flow/DressList/ListFlow/Menu" ] },
+			        { "name": "Enhance" }, { "name": "Retype" }, { "name": "Evolve" }, { "name": "Note" } ] } } ],
+			      "children": [ { "name": "List", "components": [ { "type": "DressListTopState", "fields": { "_menuStateLink": "Menu" } } ] },
+			        { "name": "Menu", "components": [ { "type": "DressListMenuState", "fields": { "_backStateLink": "List",
 			        "_dressEnhanceStateLink": "Enhance", "_dressRetypeStateLink": "Retype", "_dressEvolveStateLink": "Evolve", "_dressNoteStateLink": "Note" } } ] } ] } ] } ] }
+			""";
+
+		private const string TwoDresses = """
+			{ "dataDressList": [ { "dataDressId": 1, "masterDressId": 10, "dressLevel": 2, "countDressRetype": 3 }, { "dataDressId": 2, "masterDressId": 11, "dressLevel": 1 } ],
+			  "dataDressNoteStepList": [ { "dataDressId": 1, "masterDressNoteStepId": 51, "stepStatus": 2 }, { "dataDressId": 1, "masterDressNoteStepId": 52, "stepStatus": 1 } ] }
 			""";
 
 		[Theory]
@@ -22,13 +28,9 @@ namespace Tests.Dress
 		[InlineData("btnRetype", "Retype")]
 		[InlineData("btnEvolve", "Evolve")]
 		[InlineData("btnNote", "Note")]
-		[InlineData("btnReturn", "List")]
 		public void TheMenuShowsTheChosenDressZoomsAndEachButtonReachesItsLink(string button, string link)
 		{
-			var state = OpenMenu("""
-				{ "dataDressList": [ { "dataDressId": 1, "masterDressId": 10, "dressLevel": 2, "countDressRetype": 3 }, { "dataDressId": 2, "masterDressId": 11, "dressLevel": 1 } ],
-				  "dataDressNoteStepList": [ { "dataDressId": 1, "masterDressNoteStepId": 51, "stepStatus": 2 }, { "dataDressId": 1, "masterDressNoteStepId": 52, "stepStatus": 1 } ] }
-				""");
+			var state = OpenMenu(TwoDresses);
 			Assert.Same(state.dressData, MemoryDataStore.Instance.GetModel<DressData>(DressDetailCommonState.SaveDressDataInfoKey));
 
 			Assert.Equal("星野ひかり", Text("textCharaName"));
@@ -50,6 +52,20 @@ namespace Tests.Dress
 			Assert.Null(GameObject.Find("UIDressMenu(Clone)"));
 		}
 
+		[Fact]
+		public void BackReturnsToTheListWhereAnotherRowOpensTheMenuForItsDress()
+		{
+			OpenMenu(TwoDresses);
+			Tap("btnReturn");
+			Assert.Equal("List", StateOf("ListFlow"));
+			Assert.Null(GameObject.Find("UIDressMenu(Clone)"));
+			Assert.Equal(("夏のドレス", "1"), (Text("dress1/textName"), Text("dress1/textLevel")));
+
+			Tap("dress1");
+			Assert.Equal("Menu", StateOf("ListFlow"));
+			Assert.Equal(("夏のドレス", "1", "300", "60", "40", "10"), (Text("textDressName"), Text("textLv"), Text("textHp"), Text("textMp"), Text("textAtk"), Text("textDef")));
+		}
+
 		[Theory]
 		[InlineData(11, 0, false)]
 		[InlineData(10, 4, true)]
@@ -60,17 +76,15 @@ namespace Tests.Dress
 			Assert.Equal(evolve, Shown("btnEvolve"));
 		}
 
-		/// <summary>Opens the dress list on the player's dresses and, as the list screen does, picks the first.</summary>
+		/// <summary>Opens the dress list on the player's dresses and taps the first row.</summary>
 		private DressListState OpenMenu(string player)
 		{
 			StartServer(player);
 			Load(Scene);
-			var state = GameObject.Find("DressList").GetComponent<DressListState>();
-			Wait(() => state.dressDataList != null);
+			Wait(() => Shown("dress0"));
 			Assert.Null(GameObject.Find("UIDressMenu(Clone)"));
-			state.dressData = state.dressDataList[0];
-			Settle();
-			return state;
+			Tap("dress0");
+			return GameObject.Find("DressList").GetComponent<DressListState>();
 		}
 	}
 }
