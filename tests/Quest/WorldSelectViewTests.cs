@@ -16,7 +16,7 @@ namespace Tests.Quest
 			var worlds = new List<UIBattleSelectWorld.WorldData> { new UIBattleSelectWorld.WorldData { textTitle = "第一章" },
 				new UIBattleSelectWorld.WorldData { textTitle = "レイド", battleType = UIBattleSelectWorld.BattleType.RaidEvent, limitTimeNum = 3, limitTimeUnit = "日", flagFinished = false } };
 			var areas = new List<UIBattleSelectWorld.AreaIconData> { new UIBattleSelectWorld.AreaIconData { textArea = "森" }, new UIBattleSelectWorld.AreaIconData { textArea = "湖", iconNewVisible = true } };
-			view.Initialize(2, 0, worlds, 0, areas, 1, "", t => calls.Add("tab " + t), (t, w) => calls.Add("world " + t + " " + w), (t, w, a) => calls.Add("area " + t + " " + w + " " + a), () => calls.Add("back"));
+			view.Initialize(2, 0, worlds, 0, areas, 1, "", t => calls.Add("tab " + t), (t, w) => { calls.Add("world " + t + " " + w); view.UpdateAreaIcons(new List<UIBattleSelectWorld.AreaIconData> { new UIBattleSelectWorld.AreaIconData { textArea = "山" } }); }, (t, w, a) => calls.Add("area " + t + " " + w + " " + a), () => calls.Add("back"));
 			Tap("tab1", settle: false);
 			view.selectWorldContainer.CenterOn(1);
 			Assert.True(GameObject.Find("touchDisablePanel"));
@@ -28,8 +28,10 @@ namespace Tests.Quest
 
 			Tap("tab1");
 			view.selectWorldContainer.CenterOn(1);
-			GameObject.Find("areaGrid").transform.GetChild(1).gameObject.SendMessage("OnClick");
-			Assert.Equal(new[] { "tab 1", "world 1 1", "area 1 1 1" }, calls);
+			Settle();
+			Assert.Contains("UIBattleSelectWorld/content/selectAreaContainer/selectAreaTweenContainer/areaGrid/areaIconPrefab(Clone)/textArea: 山", Screen);
+			Tap("areaIconPrefab(Clone)");
+			Assert.Equal(new[] { "tab 1", "world 1 1", "area 1 1 0" }, calls);
 			Assert.Contains("UIBattleSelectWorld/textSubTitle: レイド", Screen);
 
 			view.SetRaidStatus(5, true, false);
