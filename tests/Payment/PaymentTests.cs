@@ -112,6 +112,28 @@ namespace Tests.Payment
 			Assert.Equal(-1, failedCode);
 		}
 
+		class Reply : PluginObjectBase
+		{
+			public Reply(string json) : base(json) { }
+			public object[] Read() { return new object[] { optInt("n", 7), optDouble("n", 7), optBool("n", true), convertToDouble("1.5") }; }
+		}
+
+		[Fact]
+		public void NullValuesGiveTheDefaultsAndDecimalStringsReadTheSameInEveryCulture()
+		{
+			GGLVendor.GGLLog.initialize();
+			System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+			System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				Assert.Equal(new object[] { 7, 7.0, true, 1.5 }, new Reply("{\"n\":null}").Read());
+			}
+			finally
+			{
+				System.Globalization.CultureInfo.CurrentCulture = culture;
+			}
+		}
+
 		[Fact]
 		public void MigrationAccountAndUserTokenCallsComplete()
 		{

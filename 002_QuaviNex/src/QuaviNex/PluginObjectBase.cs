@@ -2,6 +2,7 @@ using QuaviNex;
 using GGLVendor;
 using System;
 using System.Collections;
+using System.Globalization;
 
 namespace QuaviNex
 {
@@ -94,7 +95,7 @@ namespace QuaviNex
 		protected double convertToDouble (String str)
 		{
 			double val;
-			if (Double.TryParse(str, out val)) {
+			if (Double.TryParse(str, CultureInfo.InvariantCulture, out val)) {
 				return val;
 			}
 			return 0.0d;
@@ -119,7 +120,7 @@ namespace QuaviNex
 					return (double)mJsonData [key];
 				} catch (Exception) { 
 					if (GGLLog.isDebugBuild()) {
-						UnityEngine.Debug.Log ("Cast key=" + key + " to double failed: " + mJsonData [key] + " type=" + mJsonData [key].GetType().Name);
+						UnityEngine.Debug.Log ("Cast key=" + key + " to double failed: " + mJsonData [key] + " type=" + mJsonData [key]?.GetType().Name);
 					}
 				}
 			}
@@ -136,7 +137,7 @@ namespace QuaviNex
 					return (int)(double)mJsonData [key];
 				} catch (Exception) { 
 					if (GGLLog.isDebugBuild()) {
-						UnityEngine.Debug.Log ("Cast key=" + key + " to int failed: " + mJsonData [key] + " type=" + mJsonData [key].GetType().Name);
+						UnityEngine.Debug.Log ("Cast key=" + key + " to int failed: " + mJsonData [key] + " type=" + mJsonData [key]?.GetType().Name);
 					}
 				}
 			}
@@ -152,7 +153,7 @@ namespace QuaviNex
 					return (bool)mJsonData [key];
 				} catch (Exception) { 
 					if (GGLLog.isDebugBuild()) {
-						UnityEngine.Debug.Log ("Cast key=" + key + " to bool failed: " + mJsonData [key] + " type=" + mJsonData [key].GetType().Name);
+						UnityEngine.Debug.Log ("Cast key=" + key + " to bool failed: " + mJsonData [key] + " type=" + mJsonData [key]?.GetType().Name);
 					}
 				}
 			}
