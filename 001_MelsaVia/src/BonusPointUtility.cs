@@ -200,10 +200,9 @@ public static class BonusPointUtility
                     // Two owned dresses of one character add together, for example 10 and 5 give
                     // that character 15.
                     charaId = CheckCharacterID(data.masterDressId);
-                    // The point value comes from the first EventEspecialDress row for the dress in
-                    // all data, not from the row matched above, and is 0 when that row's valueType
-                    // differs from type.
-                    bonusPoint = CheckBonusPoint(data.masterDressId, data.countDressRetype, type);
+                    // The point value comes from the row matched above, and is 0 when that row's
+                    // valueType differs from type.
+                    bonusPoint = CheckBonusPoint(data.masterDressId, data.countDressRetype, type, master);
                     if (totalPoints.ContainsKey(charaId))
                     {
                         totalPoints[charaId] += bonusPoint;
@@ -247,11 +246,11 @@ public static class BonusPointUtility
     /// <summary>.
     /// イベントマスターデータ. ボーナスポイントを算出する.
     /// </summary>
-    public static int CheckBonusPoint(int dressId, int dressRetype, int type = (int)MasterEventEspecialDress.ValueType.InregularBattle)
+    public static int CheckBonusPoint(int dressId, int dressRetype, int type = (int)MasterEventEspecialDress.ValueType.InregularBattle, MasterEventEspecialDress.Param matchedParam = null)
     {
         int point = 0;
 
-        MasterEventEspecialDress.Param evDressParam = InvariablyStaticMonoBehaviour<MasterLoader>.Instance.EventEspecialDress.param.Find(
+        MasterEventEspecialDress.Param evDressParam = matchedParam ?? InvariablyStaticMonoBehaviour<MasterLoader>.Instance.EventEspecialDress.param.Find(
             delegate (MasterEventEspecialDress.Param master)
             {
                 return master.masterDressId == dressId;

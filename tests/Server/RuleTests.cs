@@ -52,10 +52,18 @@ namespace Tests.Server
 		[Fact]
 		public void Bonus_points_follow_the_retype_count()
 		{
-			Master("MasterEventEspecialDress", "masterEventEspecialDressId masterBattleId masterQuestId masterDressId valueType addValue0 addValue1 addValue2 addValue3 addValue4", "1 0 0 100 1 5 6 7 8 9");
+			Master("MasterEventEspecialDress", "masterEventEspecialDressId masterBattleId masterQuestId masterDressId valueType addValue0 addValue1 addValue2 addValue3 addValue4", "1 0 0 100 1 5 6 7 8 9", "2 3 5 100 1 20 21 22 23 24");
 			int irregular = (int)MasterEventEspecialDress.ValueType.InregularBattle;
 			Assert.Equal(new[] { 5, 7, 9, 5 }, Array.ConvertAll(new[] { 0, 2, 4, 7 }, n => BonusPointUtility.CheckBonusPoint(100, n, irregular)));
 			Assert.Equal(0, BonusPointUtility.CheckBonusPoint(100, 2, (int)MasterEventEspecialDress.ValueType.StampCampBattle));
+
+			// The open quest's row for battle 3 gives the points, not the dress's first row.
+			OpenAndClosedSchedules();
+			Master("MasterWorld", "masterWorldId masterScheduleId eventStartMasterScheduleId eventType displayTriggerMasterBattleId displayTriggerMasterAdeventureId", "1 1 1 2 0 0");
+			Master("MasterStory", "masterStoryId masterWorldId masterScheduleId storyType challengeCount", "1 1 1 0 0");
+			Master("MasterQuest", "masterQuestId masterStoryId questType questName masterScheduleId isKeepBgm newQuestTalkSessionPath newQuestTalkSessionName clearQuestTalkSessionPath clearQuestTalkSessionName tutorialId",
+				"5 1 0 \"\" 1 false \"\" \"\" \"\" \"\" 0");
+			Assert.Equal(21, BonusPointUtility.CheckTotalBonusPoint(new[] { new DataDress { masterDressId = 100, countDressRetype = 1 } }, irregular, 3)[1]);
 		}
 
 		[Fact]
