@@ -637,5 +637,6 @@ public class CharacterHomeTalkAvatar : ILoaderProgress
             characterTalkAvatarLoader.Unload();
             characterTalkAvatarLoader = null;
         }
+        masterCharacterId = 0;
     }
 }

@@ -65,6 +65,7 @@ public class DressListMenuState : GenericMagicStateBehaviour<DressListState>
 			uiTutorialFocus.Remove();
 			uiTutorialFocus = null;
 		}
+		zoomReturn();
 	}
 
 	#endregion

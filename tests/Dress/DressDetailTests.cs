@@ -29,9 +29,13 @@ namespace Tests.Dress
 			BackKey();
 			Assert.Null(GameObject.Find("UIDressZoom(Clone)"));
 
+			// Left with the zoom open: the back key no longer reaches the removed zoom.
+			Tap("btnZoom");
 			Tap("btnReturn");
 			Assert.Equal("Back", StateOf("Flow"));
 			Assert.Null(GameObject.Find("UIDressMenu(Clone)"));
+			Assert.Null(GameObject.Find("UIDressZoom(Clone)"));
+			BackKey();
 		}
 	}
 }

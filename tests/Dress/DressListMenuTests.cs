@@ -56,9 +56,12 @@ namespace Tests.Dress
 		public void BackReturnsToTheListWhereAnotherRowOpensTheMenuForItsDress()
 		{
 			OpenMenu(TwoDresses);
+			Tap("btnZoom");
 			Tap("btnReturn");
 			Assert.Equal("List", StateOf("ListFlow"));
 			Assert.Null(GameObject.Find("UIDressMenu(Clone)"));
+			Assert.Null(GameObject.Find("UIDressZoom(Clone)"));
+			BackKey();
 			Assert.Equal(("夏のドレス", "1"), (Text("dress1/textName"), Text("dress1/textLevel")));
 
 			Tap("dress1");
