@@ -1005,6 +1005,7 @@ public class BattleSelectQuestRaidTopState : MagicStateBehaviour
                         MagicViewManager.Instance.dialogManager.ShowNotification("イベント終了", "このイベントは終了しました。\nホームに戻ります。", this.parent.TransitionHomeState, UIDialogClose.Se.None);
                         return;
                     }
+                    this.SetUIEnableActions();
                     Magic.MagicMsgPackDataAPI.DefaultOnLogicalErrorHandler(error);
                 }
             ));

@@ -85,6 +85,13 @@ namespace Tests.Raid
 			Assert.Contains("GameUIRoot/Background/UIEv002RaidList(Clone)/textLifeCount: 12/12", Screen);
 
 			Spend();
+			// The server holds fewer gems than the cached balance: the error, then the list takes taps again.
+			server.player["balanceGem"] = new System.Collections.Generic.Dictionary<string, object> { { "totalGem", 0L } };
+			Tap("btnLifePlus");
+			Tap("btnYes");
+			Assert.Contains("GameUIRoot/SystemDialog/UIDialogClose(Clone)/textMessage: エラーが発生しました。(2)", Screen);
+			Tap("btnOk");
+			server.player["balanceGem"] = new System.Collections.Generic.Dictionary<string, object> { { "totalGem", 8L } };
 			Tap("btnLifePlus");
 			Tap("btnYes");
 			Assert.Contains("GameUIRoot/SystemDialog/UIDialogClose(Clone)/textMessage: ららライフを全回復しました", Screen);
