@@ -1,5 +1,5 @@
-// Stand-in for NGUI's tweens (UITweener, TweenAlpha, TweenScale, TweenPosition, TweenWidth, TweenFill): an enabled tween runs
-// over delay + duration seconds of loop time, sets its value each frame, then disables itself and runs onFinished.
+// Stand-in for NGUI's tweens (UITweener, TweenAlpha, TweenScale, TweenPosition, TweenWidth): an enabled tween runs over
+// delay + duration seconds of loop time, sets its value each frame, then disables itself and runs onFinished.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -120,15 +120,6 @@ public class TweenWidth : UITweener
 		var widget = GetComponent<UIWidget>();
 		if (widget != null) widget.width = Mathf.RoundToInt(Mathf.Lerp(from, to, f));
 	}
-}
-
-public class TweenFill : UITweener
-{
-	public float from = 1f;
-	public float to = 1f;
-
-	/// <summary>The fill is drawn, not read: nothing to update here.</summary>
-	protected override void OnUpdate(float f) { }
 }
 
 public class TweenPosition : UITweener

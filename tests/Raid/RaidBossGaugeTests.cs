@@ -33,6 +33,10 @@ namespace Tests.Raid
 			Assert.Equal(155, front.width);
 			Assert.Equal(155, shadow.width);
 
+			// Reused for a boss with an attribute: its icon shows again.
+			gauge.Initialize("ノイズ", 10, 100, 100, BattleAttribute.Fire);
+			Assert.True(GameObject.Find("att"));
+
 			gauge.Hide();
 			Assert.False(go.activeSelf);
 		}

@@ -233,7 +233,7 @@ namespace MagicUIGroup
                 shadowTweenList = new List<ShadowTweenInfo>();
             }
             currentGauge.imgMdAtt.assetId = (int)mbAttId;
-            if(mbAttId == BattleAttribute.None) currentGauge.imgMdAtt.transform.parent.gameObject.SetActive(false);
+            currentGauge.imgMdAtt.transform.parent.gameObject.SetActive(mbAttId != BattleAttribute.None);
             maxGaugeWidth = currentGauge.gaugeInit.width;
             var item = currentGauge.gaugeInit.GetAtlasSprite();
             // The narrowest drawable width is twice the left border of the sprite, so a
@@ -488,10 +488,10 @@ namespace MagicUIGroup
             prevCurrentGaugePercent = 1f;
             currentGauge.hpBarGaugeNext.gameObject.SetActive(true);
             currentGauge.hpBarGaugeNextShadow.gameObject.SetActive(true);
-            var tween = currentGauge.hpBarGaugeShadow.GetComponent<TweenFill>();
+            var tween = currentGauge.hpBarGaugeShadow.GetComponent<TweenWidth>();
             
             if(tween == null) {
-                tween = currentGauge.hpBarGaugeShadow.gameObject.AddComponent<TweenFill>();
+                tween = currentGauge.hpBarGaugeShadow.gameObject.AddComponent<TweenWidth>();
             }
             tween.onFinished.Clear();
             tween.tweenFactor = 0;
