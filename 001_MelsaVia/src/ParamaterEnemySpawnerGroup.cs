@@ -195,6 +195,7 @@ using LANVETIALib;
 			if (entity.spawner != null)
 			{
 				entity.spawner.ReadyKicker ();
+				this.isLotteryEmptySpawner = false;
 			}
 			else
 			{
