@@ -64,6 +64,8 @@ public class MagicAdvManager : MonoBehaviour
 	/// </summary>
 	private IEnumerator Initialize(string filepath, string filename)
 	{
+		// A scenario started before on this manager is stopped and removed first.
+		OnDestroy ();
 		processor = MelsaVia.Device.CreateInstance(filepath, filename);
 		processorCoroutine = StartCoroutine (processor.LoadAsset());
 		while (!processor.isLoadFinished)
@@ -78,6 +80,8 @@ public class MagicAdvManager : MonoBehaviour
 	/// </summary>
 	private IEnumerator Initialize(TextAsset textAsset)
 	{
+		// A scenario started before on this manager is stopped and removed first.
+		OnDestroy ();
 		processor = MelsaVia.Device.CreateInstance(textAsset);
 		processorCoroutine = StartCoroutine (processor.LoadAsset());
 		while (!processor.isLoadFinished)
