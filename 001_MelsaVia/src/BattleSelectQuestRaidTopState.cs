@@ -1140,16 +1140,14 @@ public class BattleSelectQuestRaidTopState : MagicStateBehaviour
 			}
 			if (missionState == null || missionState.state != (int)Magic.DataBattleMissionState.State.Closed) // 未達成(初期値も未達成)
 			{
-				// The flags are crossed: searching Normal sets the Hard flag, and searching Hard
-				// sets the Normal flag. Each flag therefore marks the difficulty opposite the one
-				// searched.
+				// Each flag marks the difficulty searched.
 				if (this.transitionTargetDifficultyType == (int)MasterDefine.MasterStoryDifficulty.DifficultyType.Normal)
 				{
-					this.isLimitedMissionHard = true;
+					this.isLimitedMissionNormal = true;
 				}
 				else if (this.transitionTargetDifficultyType == (int)MasterDefine.MasterStoryDifficulty.DifficultyType.Hard)
 				{
-					this.isLimitedMissionNormal = true;
+					this.isLimitedMissionHard = true;
 				}
 			}
 		}

@@ -231,7 +231,8 @@ public class ItemShopState : MagicStateBehaviour
 			(int code, string msg) =>
 			{
 				// canProcessNext is only set after the user closes the error dialog, so the
-				// coroutine waits on that dialog.
+				// coroutine waits on that dialog; the result then reports the error.
+				updateResult = ConfirmTransactionResult.Error;
 				MagicViewManager.Instance.dialogManager.ShowError
 					("エラー",
 						string.Format("らら石残高の取得に失敗しました。({0})", code),

@@ -83,7 +83,7 @@ public class UIIsDialog : UIClassBase
 
 			// Only the string is checked, so titleText must be assigned whenever a trade shop
 			// title is set.
-			if (tradeShopTitleText != null)
+			if (!string.IsNullOrEmpty(tradeShopTitleText))
 			{
 				titleText.Text = tradeShopTitleText;
 			}
