@@ -9,7 +9,7 @@ namespace QuaviNex
     public class Order : PluginObjectBase
     {
         // json keys
-        private const string KEY_PURCHSE_ID = "purchase_id";
+        private const string KEY_PURCHASE_ID = "purchase_id";
         private const string KEY_PRODUCT_ID = "product_id";
         private const string KEY_NEED_CAUTION = "need_caution";
         private const string KEY_RECEIPT = "receipt";
@@ -33,7 +33,7 @@ namespace QuaviNex
         {
             // The JSON must decode to an object, otherwise the indexing below throws.
             mJsonData = MiniJSON.JsonDecode(json) as Hashtable;
-            mPurchaseId = mJsonData[KEY_PURCHSE_ID] as string;
+            mPurchaseId = mJsonData[KEY_PURCHASE_ID] as string;
             mProductId = mJsonData[KEY_PRODUCT_ID] as string;
             // The cast throws if "need_caution" is absent or not a boolean, so every order reply
             // must carry it.
