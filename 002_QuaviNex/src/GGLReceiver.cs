@@ -157,7 +157,7 @@ public class GGLReceiver : MonoBehaviour {
       }
       else
       {
-        GGLLog.e("Callback is not saved for event type: " + type.ToString());
+        GGLLog.e("Callback is not saved for event type: " + type);
       }
     }
     else

@@ -49,8 +49,7 @@ namespace QuaviNex
                 {
                     // Each entry is re-encoded to a string so that FixedTermBalance can reuse its
                     // own string-based constructor.
-                    string str_b = MiniJSON.JsonEncode(bs[i]);
-                    mBalances[i] = new FixedTermBalance(str_b);
+                    mBalances[i] = new FixedTermBalance(MiniJSON.JsonEncode(bs[i]));
                     // Example: entries totalling 120 and 30 give a total balance of 150.
                     totalBalance += mBalances[i].getTotal();
                 }

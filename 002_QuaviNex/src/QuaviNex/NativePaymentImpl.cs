@@ -127,8 +127,7 @@ namespace QuaviNex
 			Action<int, string> onFailure,
 			Action< Order> onSuccessNeedCaution)
 		{
-			// TryGetValue overwrites this with null on a miss, so the new object is never used.
-			Product product = new Product ();
+			Product product;
 			
 			// Ids are matched only against the last successful queryProductList; before that,
 			// every id fails with 17213.

@@ -287,9 +287,7 @@ namespace QuaviNex
 		/// </summary>
 		protected static int getErrorCode (string error) {
 			var table = MiniJSON.JsonDecode (error) as Hashtable;
-			var CodeStr = table ["code"] as string;
-			var code = Convert.ToInt32 (CodeStr);
-			return code;
+			return Convert.ToInt32 (table ["code"] as string);
 		}
 			
 		/// <summary>
@@ -297,8 +295,7 @@ namespace QuaviNex
 		/// </summary>
 		protected static string getErrorDescription (string error) {
 			var table = MiniJSON.JsonDecode (error) as Hashtable;
-			var desc = table ["description"] as string;
-			return desc;
+			return table ["description"] as string;
 		}
 		/// <summary>
 		/// Logs only in debug builds. With no onFailure, as in the value-returning calls, the

@@ -33,8 +33,7 @@ namespace QuaviNex
 		
 		public string toJsonString ()
 		{
-			string ret = MiniJSON.JsonEncode(mJsonData);
-			return ret;
+			return MiniJSON.JsonEncode(mJsonData);
 		}
 
 		/// <summary>
@@ -77,7 +76,7 @@ namespace QuaviNex
 			if (mJsonData.Contains (str)) {
 				object readValue = mJsonData [str];
 				if (readValue is System.String) {
-					return (System.String)mJsonData [str];
+					return (string)readValue;
 				}
 			}
 			return string.Empty;
