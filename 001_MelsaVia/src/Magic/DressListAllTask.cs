@@ -54,7 +54,7 @@ namespace Magic
             {
                 // A null response is reported as an application error, and neither the store nor
                 // the caller's success callback is touched.
-                OnApplicationError("Response Null /game_client/api/dress/list");
+                OnApplicationError("Response Null " + ROOTING);
             }
         }
     }

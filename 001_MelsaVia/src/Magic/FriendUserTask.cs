@@ -81,7 +81,7 @@ namespace Magic
             }
             else
             {
-                OnApplicationError("Response Null /game_client/api/friend/user");
+                OnApplicationError("Response Null " + ROOTING);
             }
         }
 

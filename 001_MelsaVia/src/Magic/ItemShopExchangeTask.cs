@@ -41,34 +41,34 @@ using Aries.Http;
                     = new List<DataItem>(MemoryDataStore.Instance.GetModel<DataItem[]>("GameRootDataItemList"));
 
                 // masterItemShop から当該アイテムの通貨消費数＋通貨マスターIDを探す
-                var mis_param = MasterLoader.Instance.ItemShop.param.Find(x => x.masterItemShopId == _requestData.masterItemShopId );
-                if( mis_param != null ){
+                var itemShopParam = MasterLoader.Instance.ItemShop.param.Find(x => x.masterItemShopId == _requestData.masterItemShopId );
+                if( itemShopParam != null ){
                     // 該当するアイテムが見つかった場合
-                    switch( mis_param.currencyItemId ){
+                    switch( itemShopParam.currencyItemId ){
                         case 4000:
                             // HC 引き落とし（現在は使われてない）
                             break;
                         case 5000:
                             // リフ引き落とし
-                            var m_player = MemoryDataStore.Instance.GetModel<DataUserGame>();
+                            var dataUserGame = MemoryDataStore.Instance.GetModel<DataUserGame>();
                             // If no player model is cached, nothing is deducted but the null model
                             // is still stored back.
-                            if( m_player != null ){
-                                m_player.riff -= mis_param.price;
+                            if( dataUserGame != null ){
+                                dataUserGame.riff -= itemShopParam.price;
                                 // The local balance is clamped at zero, e.g. 30 held minus price
                                 // 50 leaves 0, not -20.
-                                if( m_player.riff < 0 ){ m_player.riff = 0; }
+                                if( dataUserGame.riff < 0 ){ dataUserGame.riff = 0; }
                             }
-                            MemoryDataStore.Instance.SetModel(m_player);
+                            MemoryDataStore.Instance.SetModel(dataUserGame);
                             break;
                         default:
                             // その他の通貨項目
-                            var index = dataItems.FindIndex(x => x.masterItemId == mis_param.currencyItemId );
+                            var index = dataItems.FindIndex(x => x.masterItemId == itemShopParam.currencyItemId );
                             // A currency item the player does not hold is left untouched rather
                             // than added with a negative count.
                             if (index >= 0)
                             {
-                                dataItems[index].num -= mis_param.price;
+                                dataItems[index].num -= itemShopParam.price;
                                 if( dataItems[index].num < 0 ){
                                     dataItems[index].num = 0;
                                 }

@@ -58,8 +58,8 @@ namespace Magic
             {
                 // Mission states are saved through their own model rather than straight into
                 // MemoryDataStore like the party data below.
-                DataBattleMissionStateModel dbmsm = new DataBattleMissionStateModel();
-                dbmsm.Save(response.dataBattleMissionStateList);
+                DataBattleMissionStateModel missionStateModel = new DataBattleMissionStateModel();
+                missionStateModel.Save(response.dataBattleMissionStateList);
 
                 // パーティデータをユーザー情報
                 MemoryDataStore.Instance.SetModel<DataParty[]>(response.dataPartyList);

@@ -225,15 +225,15 @@ namespace MagicUIGroup
         /// <summary>
         /// maxHp of 0 makes gaugeValuePercent NaN or infinite, so callers need a positive max.
         /// </summary>
-        public void Initialize(string name, int level, int currentHp, int maxHp,BattleAttribute mbAttId,int maxGaugeCount = 3) {
+        public void Initialize(string name, int level, int currentHp, int maxHp,BattleAttribute attribute,int maxGaugeCount = 3) {
             if(!gameObject.activeSelf) gameObject.SetActive(true);
             if(shadowTweenList != null) {
                 shadowTweenList.Clear();
             }else{
                 shadowTweenList = new List<ShadowTweenInfo>();
             }
-            currentGauge.imgMdAtt.assetId = (int)mbAttId;
-            currentGauge.imgMdAtt.transform.parent.gameObject.SetActive(mbAttId != BattleAttribute.None);
+            currentGauge.imgMdAtt.assetId = (int)attribute;
+            currentGauge.imgMdAtt.transform.parent.gameObject.SetActive(attribute != BattleAttribute.None);
             maxGaugeWidth = currentGauge.gaugeInit.width;
             var item = currentGauge.gaugeInit.GetAtlasSprite();
             // The narrowest drawable width is twice the left border of the sprite, so a
@@ -249,7 +249,7 @@ namespace MagicUIGroup
             this.maxGaugeCount = maxGaugeCount;
             hpValue = currentHp;
             maxHpValue = maxHp;
-            gaugeValuePercent = (float)hpValue/(float)maxHpValue;
+            gaugeValuePercent = (float)hpValue/maxHpValue;
             int fullGaugeCount;
 			float currentGaugePercent;
 			
@@ -469,7 +469,7 @@ namespace MagicUIGroup
         /// Editor test hook: each use takes 1% off and refills once empty.
         /// </summary>
         [ContextMenu("10% descreat")]
-        void Descreat10() {
+        void DecreaseOnePercent() {
             if(HpGaugeValue <= 0f) {
                 RecoverGauge();
             } 
