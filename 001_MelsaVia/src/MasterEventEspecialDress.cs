@@ -40,8 +40,8 @@ public class MasterEventEspecialDress : IMaster<MasterEventEspecialDress.Param>
 
     public bool HasRaidPointFromMasterBattleId(int masterBattleId)
     {
-        // Same test as HasValueTypeFromMasterBattleId, with valueType fixed at 1.
-        return HasValueTypeFromMasterBattleId(masterBattleId, 1);
+        // Same test as HasValueTypeFromMasterBattleId, with valueType fixed at InregularBattle.
+        return HasValueTypeFromMasterBattleId(masterBattleId, (int)ValueType.InregularBattle);
     }
 
     /// <summary>

@@ -16,10 +16,10 @@ namespace MelsaVia
 		public AlphaOutParameter(IScenarioTag tag, int lineNum):base(tag, lineNum)
 		{
 			// When the tag omits time, the duration is 1.0.
-			time = (float)tag.GetValue("time",  (float)1.0f, typeof(float));
-			// When the tag omits type, the easing is enum value 0. The value goes through int
+			time = (float)tag.GetValue("time",  1.0f, typeof(float));
+			// When the tag omits type, the easing is Linear. The value goes through int
 			// before the enum cast.
-			type = (GoEaseType)(int)tag.GetValue("type", (GoEaseType)0, typeof(GoEaseType));
+			type = (GoEaseType)(int)tag.GetValue("type", GoEaseType.Linear, typeof(GoEaseType));
 		}
 		
 		// デシリアライズ対象のクラスが [Serializable] 属性で、

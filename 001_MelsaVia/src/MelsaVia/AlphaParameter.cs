@@ -17,7 +17,7 @@ namespace MelsaVia
 		{
 			alpha = (float)tag.GetValue("alpha", typeof(float));
 			time = (float)tag.GetValue("time", 1.0f, typeof(float));
-			type = (GoEaseType)(int)tag.GetValue("type", (GoEaseType)0, typeof(GoEaseType));
+			type = (GoEaseType)(int)tag.GetValue("type", GoEaseType.Linear, typeof(GoEaseType));
 		}
 	}
 }

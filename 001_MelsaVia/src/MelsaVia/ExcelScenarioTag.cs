@@ -112,7 +112,7 @@ namespace MelsaVia
 					// Object名を指定し、argumentからkeyを取得しキャラID取得
                     string jsonPath = data["config"].ToString();
                     string key = argumentList[argumentIndex];
-                    string tmpValue = data["return"].ToString();
+                    string returnKey = data["return"].ToString();
 
                     // With config, the argument is a key into a JSON file under configJsonRoot.
                     // The return field picks the value, and the Default entry is used when the key
@@ -122,16 +122,16 @@ namespace MelsaVia
                     {
                         JsonData json = JsonMapper.ToObject(text.text);
 
-                        if (json.Keys.Contains(key) && json[key].Keys.Contains(tmpValue))
+                        if (json.Keys.Contains(key) && json[key].Keys.Contains(returnKey))
                         {
-                            retVal = json[key][tmpValue].ToString();
+                            retVal = json[key][returnKey].ToString();
                         }
-                        else if (json["Default"].Keys.Contains(tmpValue))
+                        else if (json["Default"].Keys.Contains(returnKey))
                         {
-                            retVal = json["Default"][tmpValue].ToString();
+                            retVal = json["Default"][returnKey].ToString();
                         }
                         else
-                            Debug.LogWarning("Can't find return key [" + tmpValue + "] in [" + jsonPath + "]");
+                            Debug.LogWarning("Can't find return key [" + returnKey + "] in [" + jsonPath + "]");
                     }
                     else
                         Debug.LogWarning("Can't find " + data["config"].ToString() + " Config");
@@ -239,8 +239,7 @@ namespace MelsaVia
 
         public string GetDebugString()
         {
-            string ret = string.Empty;
-			return ret;
+            return string.Empty;
         }
     }
 }

@@ -11,7 +11,6 @@ namespace MelsaVia{
 			MagicConfig conf = (MagicConfig)Device.config;
 			float totalTime = 0;
 			int maxNum = 0;
-			int[] idxAry = new int[2];
 
 			//[]のなかは削る
 			if (str != null) {
@@ -36,7 +35,6 @@ namespace MelsaVia{
 		public static float CheckStringNumToTime(string str){
 			MagicConfig conf = (MagicConfig)Device.config;
 			float totalTime = 0;
-			int[] idxAry = new int[2];
 			int orgLen = 0;
 			//[]のなかは削る
 			if (str != null && str != "") {

@@ -42,10 +42,10 @@ namespace MelsaVia
 					// adjustment is waited.
 					if(CriComponent.SoundUtility.masterSound.TryGetValue(soundKey, out param))
 					{
-						time = (float)param.playTime;
+						time = param.playTime;
 					}
 					// Example: a 3.2 s clip with an adjustment of 0.5 gives a 3.7 s auto wait.
-					processor.localWaitTime = time + ((MagicConfig)(object)config).adjustAutoWaitTimeSound;
+					processor.localWaitTime = time + ((MagicConfig)config).adjustAutoWaitTimeSound;
 					processor.isSetAutoWaitTime = true;
 				}
 				obj.Play(soundKey);

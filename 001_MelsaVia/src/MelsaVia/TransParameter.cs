@@ -21,7 +21,7 @@ namespace MelsaVia
 			y = (float)tag.GetValue("y", 0f, typeof(float));
 			z = (float)tag.GetValue("z", 0f, typeof(float));
 			time = (float)tag.GetValue("time", 1.0f, typeof(float));
-			type = (GoEaseType)(int)tag.GetValue("type", (GoEaseType)0, typeof(GoEaseType));
+			type = (GoEaseType)(int)tag.GetValue("type", GoEaseType.Linear, typeof(GoEaseType));
 		}
 	}
 }
