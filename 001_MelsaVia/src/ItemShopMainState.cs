@@ -148,7 +148,7 @@ public class ItemShopMainState : GenericMagicStateBehaviour<ItemShopState>
 	        };
 
 			// 購入するアイテムがららいしだったらららいしの所持数を参照する。
-			if( itemShopParam.currencyItemId == 4000 )
+			if( itemShopParam.currencyItemId == parent.masterItemId )
 			{
 				// らら石を持っているとき
 				if (itemShopParam.price <= HcWallet.Instance.Get().totalGem)

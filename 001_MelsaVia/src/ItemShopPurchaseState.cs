@@ -70,7 +70,7 @@ public class ItemShopPurchaseState : GenericMagicStateBehaviour<ItemShopState>, 
         // "exchanged".
         var msg = string.Format("{0}\nを購入しました。", param.itemtext);
 
-        if (param.currencyItemId != 4000)
+        if (param.currencyItemId != parent.masterItemId)
         {
             msg = string.Format("{0}\nを交換しました。", param.itemtext);
         }

@@ -457,7 +457,7 @@ public class ItemShopState : MagicStateBehaviour
 	/// </summary>
 	void ShowWebViewDialog(string title, string url, Action onCloseDialog = null)
 	{
-		uiDialogWebView = MagicViewManager.Instance.AddView<UIDialogWebView>("LoadingManager");
+		uiDialogWebView = MagicViewManager.Instance.AddView<UIDialogWebView>(viewObjectTag);
 		uiDialogWebView.Initialize(
 			title: title, 
 			isFullScreen: true, 
@@ -671,7 +671,7 @@ public class ItemShopState : MagicStateBehaviour
 				uiIsDialogItem.sortOrder = item.sort;
 
                 // 交換所で使用するアイテムのイメージ
-				uiIsDialogItem.isUseItemHC = item.currencyItemId == 4000 ? true : false;
+				uiIsDialogItem.isUseItemHC = item.currencyItemId == masterItemId;
 
 				if( LANVETIALib.InvariablyStaticMonoBehaviour<MasterLoader>.Instance.masterItem.ContainsKey(item.currencyItemId) )
 				{
@@ -680,7 +680,7 @@ public class ItemShopState : MagicStateBehaviour
 					uiIsDialogItem.useItemName = useItem.itemName;
 
 					// らら石以外だったら金額を表示
-					if( item.currencyItemId != 4000 )
+					if( item.currencyItemId != masterItemId )
                     {
 						if( item.currencyItemId == 5000 )
 						{
