@@ -16,8 +16,8 @@ public class BattleSelectBattleGameErrorState : GenericMagicStateBehaviour<Battl
     {
         // The error code indexes dialogString directly, so the inspector array must hold an entry
         // for every code the parent can set.
-        int battleId = parent.startBattleError;
-        MagicViewManager.Instance.dialogManager.ShowError(dialogString[battleId].title, dialogString[battleId].note, () =>
+        int errorIndex = parent.startBattleError;
+        MagicViewManager.Instance.dialogManager.ShowError(dialogString[errorIndex].title, dialogString[errorIndex].note, () =>
         {
             // NextState runs only once LoadCommon reports completion, so the next state sees
             // reloaded shared data.

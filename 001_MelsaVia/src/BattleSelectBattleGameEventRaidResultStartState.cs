@@ -189,24 +189,24 @@ public class BattleSelectBattleGameEventRaidResultStartState : GenericMagicState
     private void TransitionNext()
     {
         var rewardDatas = new List<UIDialogReward.RewardData>();
-        var rankingScores = SingletonMonoBehaviour<MemoryDataStore>.Instance.GetModel<DataEventRankingReward[]>();
+        var rankingRewards = SingletonMonoBehaviour<MemoryDataStore>.Instance.GetModel<DataEventRankingReward[]>();
         // With no ranking rewards the reward dialog is skipped and flow goes straight to ActOK.
-        if (rankingScores == null || rankingScores.Length <= 0)
+        if (rankingRewards == null || rankingRewards.Length <= 0)
         {
             ActOK();
             return;
         }
 
-        foreach (var score in rankingScores)
+        foreach (var rankingReward in rankingRewards)
         {
-            var masterEventRankingReword =
+            var masterEventRankingReward =
                 LANVETIALib.InvariablyStaticMonoBehaviour<MasterLoader>.Instance.masterEventRankingReward[
-                    score.masterEventRankingRewardId];
+                    rankingReward.masterEventRankingRewardId];
 
             // The three raid count types share one defeat message; every other type gets the
             // generic one.
             string userMessage = null;
-            switch ((MasterDefine.MasterEventRankingReward.RewardType)masterEventRankingReword.rewardType)
+            switch ((MasterDefine.MasterEventRankingReward.RewardType)masterEventRankingReward.rewardType)
             {
                 case MasterDefine.MasterEventRankingReward.RewardType.RaidNormalCount:
                     userMessage = "撃破報酬をゲット！\nギフトボックスを確認して下さい。";
@@ -225,9 +225,9 @@ public class BattleSelectBattleGameEventRaidResultStartState : GenericMagicState
             // Up to five reward slots; ids of 0 or below mark empty slots and are skipped.
             var masterEventRewardIds = new[]
             {
-                masterEventRankingReword.masterEventRewardId1, masterEventRankingReword.masterEventRewardId2,
-                masterEventRankingReword.masterEventRewardId3, masterEventRankingReword.masterEventRewardId4,
-                masterEventRankingReword.masterEventRewardId5
+                masterEventRankingReward.masterEventRewardId1, masterEventRankingReward.masterEventRewardId2,
+                masterEventRankingReward.masterEventRewardId3, masterEventRankingReward.masterEventRewardId4,
+                masterEventRankingReward.masterEventRewardId5
             };
             foreach (var masterEventRewardId in masterEventRewardIds)
             {
@@ -256,10 +256,10 @@ public class BattleSelectBattleGameEventRaidResultStartState : GenericMagicState
             rewardDialog = null;
         }
 
-        // Help is offered only for entry type 1, a lost fight, and no earlier help request;
-        // otherwise the state moves on.
-        if (dataRaidBoss != null && dataRaidBoss.entryType == 1 && dataRaidBoss.isWin == 0 &&
-            dataRaidBoss.isHelpRequest == 0)
+        // Help is offered only for a boss the player discovered, a lost fight, and no earlier
+        // help request; otherwise the state moves on.
+        if (dataRaidBoss != null && dataRaidBoss.entryType == (int)DataRaidBoss.EntryType.Discovery && dataRaidBoss.isWin == (int)DataRaidBoss.WinState.Lose &&
+            dataRaidBoss.isHelpRequest == (int)DataRaidBoss.HelpRequestState.Non)
         {
             askHelpRequest();
         }
@@ -326,11 +326,11 @@ public class BattleSelectBattleGameEventRaidResultStartState : GenericMagicState
     /// </summary>
     private IEnumerator ConnectionCoroutine(int choiceNo)
     {
-        var drhrr = new DataRaidHelpRequestRequest();
-        drhrr.dataRaidBossStatusId = dataRaidBoss.dataRaidBossStatusId;
-        drhrr.helpRequestType = choiceNo;
+        var request = new DataRaidHelpRequestRequest();
+        request.dataRaidBossStatusId = dataRaidBoss.dataRaidBossStatusId;
+        request.helpRequestType = choiceNo;
 
-        var task = new RaidHelpRequestTask(drhrr, successHelpRequest);
+        var task = new RaidHelpRequestTask(request, successHelpRequest);
         ConnectionTaskRunner.Run(task);
         yield break;
     }

@@ -590,8 +590,8 @@ public class BattleSelectQuestRaidTopState : MagicStateBehaviour
 		}
 		
 		// バトルスタート条件
-		List<MasterBattleStartCondition.Param> starCondition = InvariablyStaticMonoBehaviour<MasterLoader>.Instance.BattleStartCondition.param.FindAll(master => master.masterBattleId == masterBattle.masterBattleId && (master.conditionType == (int)MasterDefine.MasterBattleStartCondition.ConditionType.Item || master.conditionType == (int)MasterDefine.MasterBattleStartCondition.ConditionType.KeyItem) );
-		if (starCondition.Count <= 0)
+		List<MasterBattleStartCondition.Param> startConditions = InvariablyStaticMonoBehaviour<MasterLoader>.Instance.BattleStartCondition.param.FindAll(master => master.masterBattleId == masterBattle.masterBattleId && (master.conditionType == (int)MasterDefine.MasterBattleStartCondition.ConditionType.Item || master.conditionType == (int)MasterDefine.MasterBattleStartCondition.ConditionType.KeyItem) );
+		if (startConditions.Count <= 0)
 		{
 			return stageIconData;
 		}
@@ -600,7 +600,7 @@ public class BattleSelectQuestRaidTopState : MagicStateBehaviour
 		stageIconData.isUseItem = true;
 		// Only the first item or key-item start condition is checked. Any further conditions do
 		// not affect the icon.
-		MasterBattleStartCondition.Param master0 = starCondition[0];
+		MasterBattleStartCondition.Param master0 = startConditions[0];
         if (QuestListDataStorage.Instance.itemList.TryGetValue(master0.conditionTarget, out BattleKeyItem battleKeyItem))
         {
             if (master0.conditionIntValue > battleKeyItem.num)
@@ -714,10 +714,10 @@ public class BattleSelectQuestRaidTopState : MagicStateBehaviour
 				MasterBattle.Param masterBattle = InvariablyStaticMonoBehaviour<MasterLoader>.Instance.Battle.param.Find(master => master.masterQuestId == masterQuest.masterQuestId && master.difficultyType == (int)this.parent.selectedDifficultyType);
 				if(masterBattle != null)
 				{
-					List<MasterBattleStartCondition.Param> starCondition = InvariablyStaticMonoBehaviour<MasterLoader>.Instance.BattleStartCondition.param.FindAll(master => master.masterBattleId == masterBattle.masterBattleId && (master.conditionType == (int)MasterDefine.MasterBattleStartCondition.ConditionType.Item || master.conditionType == (int)MasterDefine.MasterBattleStartCondition.ConditionType.KeyItem) );
-					if(starCondition.Count > 0)
+					List<MasterBattleStartCondition.Param> startConditions = InvariablyStaticMonoBehaviour<MasterLoader>.Instance.BattleStartCondition.param.FindAll(master => master.masterBattleId == masterBattle.masterBattleId && (master.conditionType == (int)MasterDefine.MasterBattleStartCondition.ConditionType.Item || master.conditionType == (int)MasterDefine.MasterBattleStartCondition.ConditionType.KeyItem) );
+					if(startConditions.Count > 0)
 					{
-						MasterBattleStartCondition.Param master = starCondition[0];
+						MasterBattleStartCondition.Param master = startConditions[0];
                         if (QuestListDataStorage.Instance.itemList.TryGetValue(master.conditionTarget, out BattleKeyItem battleKeyItem))
 						{
 							if (master.conditionIntValue > battleKeyItem.num)
@@ -755,7 +755,7 @@ public class BattleSelectQuestRaidTopState : MagicStateBehaviour
     protected virtual Magic.ResultDataQuestState GetByDifficultyTypeAndMasterQuestId(int difficulty, int masterQuestId)
     {
         var model = Aries.Common.SingletonMonoBehaviour<Aries.Common.MemoryDataStore>.Instance.GetModel<Magic.DataQuestStateModel>();
-        return model.GetByDifficultyTypeAndMasterQuestId((int)difficulty, masterQuestId);
+        return model.GetByDifficultyTypeAndMasterQuestId(difficulty, masterQuestId);
     }
 
     /// <summary>

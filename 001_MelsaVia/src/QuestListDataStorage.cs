@@ -154,10 +154,10 @@ public class QuestListDataStorage
                     //今まで一緒に登録出来なかった場合
                     if (IsReleaseQuest(masterQuestId))
                     {
-                        releaseState = 1; //解禁済み
+                        releaseState = (int)ResultDataQuestState.ReleaseState.Open; //解禁済み
                     }
                     else {
-                        releaseState = 0; //未開放
+                        releaseState = (int)ResultDataQuestState.ReleaseState.NotOpen; //未開放
                     };
                 }
                 else
@@ -748,12 +748,12 @@ public class QuestListDataStorage
         }
 
         //開始時間
-        var updateTimeScheduleId = ScheduleUtility.GetUnixTime(dataStoryState.restChallengeCountUpdateTime);
+        var updateUnixTime = ScheduleUtility.GetUnixTime(dataStoryState.restChallengeCountUpdateTime);
         //開催時間
         var periodOpenAt = ScheduleUtility.GetPeriodOpenAt(Magic.Time.GetCurrentTime(), masterSchedule);
 
         //開始している
-        if (updateTimeScheduleId > periodOpenAt)
+        if (updateUnixTime > periodOpenAt)
         {
             return dataStoryState;
         }

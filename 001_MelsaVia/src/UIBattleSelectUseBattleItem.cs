@@ -80,7 +80,7 @@ public class UIBattleSelectUseBattleItem : NGUIComponents.UIClassBase
             // 対魔文字所持数が0以下の場合は選択不可
             if (tempData.itemNum <= 0)
             {
-                SetItem(obj);
+                SetItemGray(obj);
                 obj.itemStatus = 0;
                 obj.isSelect = false;
             }
@@ -116,7 +116,7 @@ public class UIBattleSelectUseBattleItem : NGUIComponents.UIClassBase
 
     }
 
-    private void SetItem(MagicUIGroup.MagicUIGroupBattleSelectUseBattleItem item)
+    private void SetItemGray(MagicUIGroup.MagicUIGroupBattleSelectUseBattleItem item)
     {
         UIWidget[] widgets = item.GetComponentsInChildren<UIWidget>();
 
@@ -196,20 +196,20 @@ public class UIBattleSelectUseBattleItem : NGUIComponents.UIClassBase
 
             this.checkBoxIcon.gameObject.SetActive(!checkBoxEnabled);
 
-            int objectId = 0;
+            int checkBoxState = 0;
 
             if (checkBoxEnabled)
             {
-                objectId = 0;
+                checkBoxState = 0;
             }
             else
             {
-                objectId = 1;
+                checkBoxState = 1;
             }
 
             if (this.actTapCheckBox != null)
             {
-                this.actTapCheckBox(objectId);
+                this.actTapCheckBox(checkBoxState);
             }
         }
     }

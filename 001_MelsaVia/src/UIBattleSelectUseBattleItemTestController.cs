@@ -24,16 +24,16 @@ public class UIBattleSelectUseBattleItemTestController : UITestControllerBase
         Debug.Log("OKボタンが押されました");
     }
 
-    void OnTapCheckBox(int objectId)
+    void OnTapCheckBox(int checkBoxState)
     {
         Debug.Log("CheckBoxが選択されました");
 
         // 0 means the auto-use box was turned off and 1 means on; other values log nothing more.
-        if (objectId == 0)
+        if (checkBoxState == 0)
         {
             Debug.Log("OFFになりました");
         }
-        else if (objectId == 1)
+        else if (checkBoxState == 1)
         {
             Debug.Log("ONになりました");
 

@@ -757,10 +757,10 @@ public class UIBattleSelectWorld : NGUIComponents.UIClassBase
 
 
     #region StageContainer
-    public void UpdateAreaIconLimitClear(int index, int limitNum, bool flag = false)
+    public void UpdateAreaIconLimitClear(int index, int limitNum, bool flagLimit = false)
     {
         MagicUIGroupBattleSelectAreaIcon infoIcon = areaIconList[index];
-        if (flag)
+        if (flagLimit)
         {
             infoIcon.limitClearContainer.SetActive(true);
             infoIcon.textLimitClearNum.Num = limitNum;
@@ -862,11 +862,11 @@ public class UIBattleSelectWorld : NGUIComponents.UIClassBase
         selectAreaContainer.cursolLast.gameObject.SetActive(true);
     }
 
-    public void UpdateAreaIconLimitTime(int index, int limitNum, string limitUnit, bool flag = false, bool flagFinished = false)
+    public void UpdateAreaIconLimitTime(int index, int limitNum, string limitUnit, bool flagLimitTime = false, bool flagFinished = false)
     {
         MagicUIGroupBattleSelectAreaIcon infoIcon = areaIconList[index];
         infoIcon.limitTimeOver.IsVisible = false;
-        // A finished flag wins over flag. It shows the time-over mark and hides the remaining
+        // A finished flag wins over flagLimitTime. It shows the time-over mark and hides the remaining
         // time.
         if (flagFinished)
         {
@@ -874,7 +874,7 @@ public class UIBattleSelectWorld : NGUIComponents.UIClassBase
             infoIcon.limitTimeOver.IsVisible = true;
             return;
         }
-        if (!flag)
+        if (!flagLimitTime)
         {
             infoIcon.limitTimeContainer.IsVisible = false;
             return;
@@ -979,8 +979,7 @@ public class UIBattleSelectWorld : NGUIComponents.UIClassBase
             {
                 if (child.name.StartsWith("UIBattleSelectWorld"))
                 {
-                    Transform battleSelectTransform = child.transform;
-                    foreach (Transform tra in battleSelectTransform)
+                    foreach (Transform tra in child)
                     {
                         // Children whose names contain "bg" are left as they are. Every other
                         // child of each UIBattleSelectWorld object is shown or hidden.

@@ -347,10 +347,10 @@ public class UIEv002RaidList : NGUIComponents.UIClassBase
         this.maxGaugeWidth = this.infoTemplate.hpGauge.width;
 
         this.currentTimer = Magic.Time.GetCurrentTime();
-        int isRaidEventOpenInt = RaidCheckStatusUtility.CheckRaidSchedule(true, false);
+        int openRaidMasterWorldId = RaidCheckStatusUtility.CheckRaidSchedule(true, false);
         // This status is read only once, so if the event closes while the screen is open, the
         // change is not picked up until Initialize runs again.
-        this.isRaidEventOpen = isRaidEventOpenInt != 0;
+        this.isRaidEventOpen = openRaidMasterWorldId != 0;
     }
 
     /// <summary>
@@ -367,10 +367,9 @@ public class UIEv002RaidList : NGUIComponents.UIClassBase
         if (this.noEntryHelpMenu.textBadgeNormal == null || this.noEntryHelpMenu.textMenuPressed == null)
             return;
         
-        var label = this.noEntryHelpMenu.textBadgeNormal;
         var text = count.ToString();
         this.noEntryHelpMenu.textBadgePressed.Text = text;
-        label.Text = text;
+        this.noEntryHelpMenu.textBadgeNormal.Text = text;
 
         // A count of zero or less hides the badge parent objects, but their text is still updated.
         this.noEntryHelpMenu.textBadgeNormal.transform.parent.gameObject.SetActive(0 < count);
@@ -665,7 +664,7 @@ public class UIEv002RaidList : NGUIComponents.UIClassBase
         item.textNumParticipants.Text = string.Format("{0}人", data.numParticipants);
         // 閲覧できない場合は強制的に決着状態に
         if(isTouchable == false)
-            SetDisableListInfo(item, data.resultStatus == 2);
+            SetDisableListInfo(item, data.resultStatus == (int)ResultStatus.Defeated);
 
         item.ctime = data.ctime;
         item.escapeTime = data.escapeTime;

@@ -233,10 +233,9 @@ public class UIEv002RaidResult : UIClassBase
                 // The highlight base only shows for a multiplier above 1.
                 doubleLifeBase.SetActive(numBy > 1);
             }
-            XIUIVisible itemVisible = labelItemVisible;
             bool hasItemPoint = itemPoint > 0;
             labelItemPointVisible.IsVisible = hasItemPoint;
-            itemVisible.IsVisible = hasItemPoint;
+            labelItemVisible.IsVisible = hasItemPoint;
             textItemPoint.Num = itemPoint;
         }
         this.damage = damage;
@@ -276,15 +275,15 @@ public class UIEv002RaidResult : UIClassBase
         character.onLoaded = OnCharacterLoaded;
         // Adds a handler on every Initialize call, so calling it twice doubles it. After the win
         // or appear motion ends, the character returns to the idle loop.
-        character.onEndAnimation += delegate (MagicUI.MagicUICharacter className, string motionName)
+        character.onEndAnimation += delegate (MagicUI.MagicUICharacter chara, string motionName)
         {
-            if (motionName == "9000_win")
+            if (motionName == WinMotionName)
             {
-                character.motionName = "2000_default";
+                character.motionName = DefaultMotionName;
             }
-            else if (motionName == "9100_appear0")
+            else if (motionName == Appear0MotionName)
             {
-                character.motionName = "2000_default";
+                character.motionName = DefaultMotionName;
             }
         };
         gainPointGroup.IsVisible = true;
@@ -403,7 +402,7 @@ public class UIEv002RaidResult : UIClassBase
 
     private void OnWinMotion2Timing()
     {
-        character.motionName = "9000_win";
+        character.motionName = WinMotionName;
     }
 
     private void OnModeAnimationFinished()

@@ -58,22 +58,22 @@ public class UIRaidBossCutIn : UIClassBase
 
 	private Animator animCutInAnimator;
 
-	private UIRaidBossCutinBehaviour uIRaidBossCutinBehaviour;
+	private UIRaidBossCutinBehaviour cutinBehaviour;
 
 	private string raidEncountSE = "adv_se_02019";
 
-	public void Initialize(UIRaidBossCutInInfo info, Action onFisniehd = null)
+	public void Initialize(UIRaidBossCutInInfo info, Action onFinished = null)
 	{
 		animTouchStart.SetActive(value: false);
 		animCutIn.SetActive(value: true);
-		onComplete = onFisniehd;
+		onComplete = onFinished;
 		animCutInAnimator = animCutIn.GetComponent<Animator>();
-		uIRaidBossCutinBehaviour = animCutInAnimator.GetBehaviour<UIRaidBossCutinBehaviour>();
-		uIRaidBossCutinBehaviour.SetStateController(this);
+		cutinBehaviour = animCutInAnimator.GetBehaviour<UIRaidBossCutinBehaviour>();
+		cutinBehaviour.SetStateController(this);
 		labelBossLevel.text = info.lv.ToString();
 		// Only the first three images are toggled, one per type below MAX; both arrays need at
 		// least three entries, and an out-of-range type hides them all.
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < (int)UIRaidBossCutInType.MAX; i++)
 		{
 			imgBosses[i].SetActive(i == (int)info.type);
 			imgTypeLabels[i].SetActive(i == (int)info.type);
@@ -118,13 +118,13 @@ public class UIRaidBossCutIn : UIClassBase
 		}
 	}
 
-	private void ChangeAnimationState(RaidBossCutInAnimStatus tagetStatus)
+	private void ChangeAnimationState(RaidBossCutInAnimStatus targetStatus)
 	{
 		// Repeated requests for the current state do nothing, so a tap during STAY cannot restart
 		// the stay animation.
-		if (animStatus != tagetStatus)
+		if (animStatus != targetStatus)
 		{
-			switch (tagetStatus)
+			switch (targetStatus)
 			{
 			case RaidBossCutInAnimStatus.IDEL:
 				animTouchStart.SetActive(value: false);
@@ -144,7 +144,7 @@ public class UIRaidBossCutIn : UIClassBase
 				animCutInAnimator.Play("UIRaidBossCutInEnd", 0, 0f);
 				break;
 			}
-			animStatus = tagetStatus;
+			animStatus = targetStatus;
 		}
 	}
 }
