@@ -23,9 +23,9 @@ public class ApplicationData
     public string applicationSecret { get; private set; }
 
     public string moderationApplicationId { get; private set; }
-    public string moderationaApplicationSecret { get; private set; }
+    public string moderationApplicationSecret { get; private set; }
 
-    public string hockyAppApplicationId { get; private set; }
+    public string hockeyAppApplicationId { get; private set; }
 
     public Dictionary<string, string> option { get; private set; }
 
@@ -48,9 +48,9 @@ public class ApplicationData
         applicationSecret = "YOUR_APPLICATION_SECRET";
 
         moderationApplicationId = "YOUR_MODERATION_APPLICATION_ID";
-        moderationaApplicationSecret = "YOUR_MODERATION_APPLICATION_SECRET";
+        moderationApplicationSecret = "YOUR_MODERATION_APPLICATION_SECRET";
 
-        hockyAppApplicationId = "YOUR_HOCKEYAPP_APPLICATION_ID";
+        hockeyAppApplicationId = "YOUR_HOCKEYAPP_APPLICATION_ID";
 
         atlasApplicationId = "YOUR_ATLAS_APPLICATION_ID";
         atlasApplicationSecret = "YOUR_ATLAS_APPLICATION_SECRET";

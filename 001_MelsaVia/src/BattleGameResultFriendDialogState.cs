@@ -145,7 +145,7 @@ public class BattleGameResultFriendDialogState : GenericMagicStateBehaviour<Batt
 		(Aries.Http.TelvonexResError error, Magic.DataFollowAddResponse res) =>
 		{
 			module.HideLoading(StateModule.IconLoadingLocation.RightBottom);
-			string message = this.showFollowErrorMessage(error.code);
+			string message = this.getFollowErrorMessage(error.code);
 			// Known follow errors show a warning and then move on to the next state. Unknown codes
 			// go to the default handler, and this state does not transition itself.
 			if (message != string.Empty)
@@ -175,7 +175,7 @@ public class BattleGameResultFriendDialogState : GenericMagicStateBehaviour<Batt
 	/// Returns an empty string for any code not in the map, which callers use as the "unknown
 	/// error" signal.
 	/// </summary>
-	private string showFollowErrorMessage(int errorCode)
+	private string getFollowErrorMessage(int errorCode)
 	{
 		Dictionary<int, string> errorMessageMap = new Dictionary<int, string>() 
 		{

@@ -79,12 +79,12 @@ public class DressDetailCommonTopState : GenericMagicStateBehaviour<DressDetailC
         _dressInfo.numLv = dressData.dataDress.dressLevel;
         _dressInfo.numLvMax = dressData.masterDressLevelMax.level;
         _dressInfo.textDressName = dressData.masterDress.dressName;
-        _dressInfo.numHp = (int)dressData.totalDressHp;
-        _dressInfo.numMp = (int)dressData.totalDressMp;
-        _dressInfo.numAtk = (int)dressData.totalDressAttack;
-        _dressInfo.numDef = (int)dressData.totalDressDefense;
+        _dressInfo.numHp = dressData.totalDressHp;
+        _dressInfo.numMp = dressData.totalDressMp;
+        _dressInfo.numAtk = dressData.totalDressAttack;
+        _dressInfo.numDef = dressData.totalDressDefense;
         _dressInfo.numRetype = dressData.dataDress.countDressRetype;
-        _dressInfo.numCombo = (int)dressData.totalDressCombo;
+        _dressInfo.numCombo = dressData.totalDressCombo;
         _dressInfo.numDress = dressData.totalDressNoteStepGet;
         _dressInfo.numDressMax = dressData.totalDressNoteStepMax;
         _dressInfo.textSpellName = dressData.masterDressSpell.dressSpellName;

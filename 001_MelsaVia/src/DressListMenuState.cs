@@ -94,12 +94,12 @@ public class DressListMenuState : GenericMagicStateBehaviour<DressListState>
 		_dressInfo.numLv = parent.dressData.dataDress.dressLevel;
 		_dressInfo.numLvMax = parent.dressData.masterDressLevelMax.level;
 		_dressInfo.textDressName = parent.dressData.masterDress.dressName;
-		_dressInfo.numHp = (int)parent.dressData.totalDressHp;
-		_dressInfo.numMp = (int)parent.dressData.totalDressMp;
-		_dressInfo.numAtk = (int)parent.dressData.totalDressAttack;
-		_dressInfo.numDef = (int)parent.dressData.totalDressDefense;
+		_dressInfo.numHp = parent.dressData.totalDressHp;
+		_dressInfo.numMp = parent.dressData.totalDressMp;
+		_dressInfo.numAtk = parent.dressData.totalDressAttack;
+		_dressInfo.numDef = parent.dressData.totalDressDefense;
 		_dressInfo.numRetype = parent.dressData.dataDress.countDressRetype;
-		_dressInfo.numCombo = (int)parent.dressData.totalDressCombo;
+		_dressInfo.numCombo = parent.dressData.totalDressCombo;
 		_dressInfo.numDress = parent.dressData.totalDressNoteStepGet;
 		_dressInfo.numDressMax = parent.dressData.totalDressNoteStepMax;
 		_dressInfo.textSpellName = parent.dressData.masterDressSpell.dressSpellName;
@@ -121,7 +121,7 @@ public class DressListMenuState : GenericMagicStateBehaviour<DressListState>
 		}
 
 		//フラグ
-		var _retpyeFlag = false;
+		var _retypeFlag = false;
 		// Retype is offered only below 4 retypes and only when the master retype table has a row
 		// for this dress.
 		if(parent.dressData.dataDress.countDressRetype < 4)
@@ -130,7 +130,7 @@ public class DressListMenuState : GenericMagicStateBehaviour<DressListState>
 			{
 				if (_d.masterDressId == parent.dressData.masterDress.masterDressId)
 				{
-					_retpyeFlag = true;
+					_retypeFlag = true;
 					break;
 				}
 			}
@@ -150,7 +150,7 @@ public class DressListMenuState : GenericMagicStateBehaviour<DressListState>
 			
 		// A null handler is passed for an unavailable action.
 		Action _onTapBtnRetype = null;
-		if(_retpyeFlag)
+		if(_retypeFlag)
 		{
 			_onTapBtnRetype = eventList.Add(TransitionDressRetype);
 		}

@@ -50,7 +50,7 @@ public static class HelperUtility
     /// <summary>
     /// ヘルパーリストのヘルパー報酬を取得します
     /// </summary>
-    public static void GetHelperRewardHelperList(ref UIBattleSelectHelperList.FriendData frinedData)
+    public static void GetHelperRewardHelperList(ref UIBattleSelectHelperList.FriendData friendData)
     {
         int rewardId = GetHelperRewardId();
         MasterRewardItem.Param rewardItemParam = LANVETIALib.InvariablyStaticMonoBehaviour<MasterLoader>.Instance.RewardItem.param.Find(
@@ -64,8 +64,8 @@ public static class HelperUtility
         // With no matching reward row the fields keep whatever values they already had.
         if (rewardItemParam != null)
         {
-            frinedData.helperBonusItemId = rewardItemParam.masterItemId;
-            frinedData.helperBonusItemNum = rewardItemParam.num;
+            friendData.helperBonusItemId = rewardItemParam.masterItemId;
+            friendData.helperBonusItemNum = rewardItemParam.num;
         }
     }
 

@@ -76,7 +76,7 @@ public class IntervalHealSpecialStatus : SpecialStatus
 	{
 		if (attack == null)
 		{
-			attack = AttackComponent.CreateHealOnTime(null, attackParam, (float)upRate);
+			attack = AttackComponent.CreateHealOnTime(null, attackParam, upRate);
 		}
 
 		// The single AttackComponent is reused for every target and tick, so its hit list must be

@@ -22,11 +22,10 @@ public class MagicAdvManager : MonoBehaviour
 	//クエストスタート
 	public void StartAdventure(){
 		if (StaticMonoBehaviour<GameRoot>.Instance != null) {
-			MasterTipEventAdventure.Param TipAdventure = null;
-			TipAdventure = InvariablyStaticMonoBehaviour<MasterLoader>.Instance.TipEventAdventure.param.Find (i => i.masterAdventureId == StaticMonoBehaviour<GameRoot>.Instance.masterAdventureId);
+			MasterTipEventAdventure.Param tipAdventure = InvariablyStaticMonoBehaviour<MasterLoader>.Instance.TipEventAdventure.param.Find (i => i.masterAdventureId == StaticMonoBehaviour<GameRoot>.Instance.masterAdventureId);
 			// Only adventures listed in the tip event table go through the server start request;
 			// the scene then starts from the id in the stored adventure state, not from GameRoot.
-			if(TipAdventure != null){
+			if(tipAdventure != null){
 				ConnectionTaskRunner.Run (new AdventureStartTask (new AdventureStartRequest (StaticMonoBehaviour<GameRoot>.Instance.masterAdventureId),
 					() => {
 						OnAdventureStartSuccess();

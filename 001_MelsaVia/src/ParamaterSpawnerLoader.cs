@@ -57,7 +57,7 @@ public class ParamaterSpawnerLoader : ILoader, ILoaderProgress
     {
         // TrueForAll on an empty list returns true, so a stage with no matching rows counts as
         // loaded at once.
-        get { return enemySpawnerList == null ? false : enemySpawnerList.TrueForAll(spawer => spawer.isLoadCompleted); }
+        get { return enemySpawnerList == null ? false : enemySpawnerList.TrueForAll(spawner => spawner.isLoadCompleted); }
     }
 
     private int currentProgress = 0;
@@ -120,9 +120,9 @@ public class ParamaterSpawnerLoader : ILoader, ILoaderProgress
         foreach (var prisonDataSetKeyValuePair in prisonSpawnerDictionary)
         {
             var prisonDataSet = prisonDataSetKeyValuePair.Value;
-            foreach (var grupedDataList in prisonDataSet.groupedDataDictionary.Values)
+            foreach (var groupedDataList in prisonDataSet.groupedDataDictionary.Values)
             {
-                enemySpawnerList.Add(CreateSpawnerGroup(grupedDataList));
+                enemySpawnerList.Add(CreateSpawnerGroup(groupedDataList));
             }
         }
 
@@ -158,8 +158,7 @@ public class ParamaterSpawnerLoader : ILoader, ILoaderProgress
     /// <returns>The lottery result.</returns>
     private MasterBattleEnemySpawner.Param LotteryParamater(List<MasterBattleEnemySpawner.Param> groupedParamaterList)
     {
-        MasterBattleEnemySpawner.Param result = LANVETIALib.LotteryParamaterUtility.LotteryParamater<MasterBattleEnemySpawner.Param>(groupedParamaterList, enemySpawnerParamater => enemySpawnerParamater.spawnWeghit);
-        return result;
+        return LANVETIALib.LotteryParamaterUtility.LotteryParamater<MasterBattleEnemySpawner.Param>(groupedParamaterList, enemySpawnerParamater => enemySpawnerParamater.spawnWeghit);
     }
 
     private ParamaterEnemySpawner CreateEnemySpawner(MasterBattleEnemySpawner.Param battleEnemySpawner)

@@ -38,8 +38,8 @@ public class StateModule
 	/// <summary>
 	/// Loads the owner's uiList with the loading icon at location; in a later frame sets
 	/// isCommonLoaded and calls the owner's OnCommonLoaded. isKeepBgm keeps the BGM playing until
-	/// the sound manager's ResetIsKeepBGM. The stand-in loads no shop or network data, so the other
-	/// arguments change nothing here.
+	/// the sound manager's ResetIsKeepBGM. No shop or network data is loaded here, so the other
+	/// arguments change nothing.
 	/// </summary>
 	public void LoadCommon(IconLoadingLocation location, bool isSell = true, bool isComunicateNetwork = true, int loadPriority = 0, bool isKeepBgm = false)
 	{

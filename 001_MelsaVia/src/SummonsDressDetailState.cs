@@ -94,12 +94,12 @@ public class SummonsDressDetailState : GenericMagicStateBehaviour<SummonsState>
 		var _dressInfo = new MagicUIGroupDressInfoParentCommon.DressInfo();
         _dressInfo.numLv = _dressData.dataDress.dressLevel;
         _dressInfo.numLvMax = _dressData.masterDressLevelMax.level;
-        _dressInfo.numCombo = (int)_dressData.totalDressCombo;
+        _dressInfo.numCombo = _dressData.totalDressCombo;
 		_dressInfo.textDressName = _dressData.masterDress.dressName;
-        _dressInfo.numHp =  (int)_dressData.totalDressHp;
-        _dressInfo.numMp =  (int)_dressData.totalDressMp;
-        _dressInfo.numAtk =  (int)_dressData.totalDressAttack;
-        _dressInfo.numDef =  (int)_dressData.totalDressDefense;
+        _dressInfo.numHp =  _dressData.totalDressHp;
+        _dressInfo.numMp =  _dressData.totalDressMp;
+        _dressInfo.numAtk =  _dressData.totalDressAttack;
+        _dressInfo.numDef =  _dressData.totalDressDefense;
         _dressInfo.numRetype =  _dressData.dataDress.countDressRetype;
         _dressInfo.numDress =  _dressData.totalDressNoteStepGet;
         // The maximum is counted from master data here instead of taken from

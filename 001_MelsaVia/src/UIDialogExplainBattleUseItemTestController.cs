@@ -19,7 +19,7 @@ public class UIDialogExplainBattleUseItemTestController : UITestControllerBase
 	{
 		// Registers the log method as the return callback, so the message appears only after the
 		// dialog's closing fade completes.
-		view.Initialize( TestOnBtnOK );
+		view.Initialize( TestOnBtnReturn );
 	}
 
 	#endregion Unity Event Function
@@ -27,7 +27,7 @@ public class UIDialogExplainBattleUseItemTestController : UITestControllerBase
 	#region Test Method
 
 	/// <summary> 戻るボタンのテスト </summary>
-	private void TestOnBtnOK()
+	private void TestOnBtnReturn()
 	{
 		Debug.Log( "「もどる」ボタンが押下されました" );
 	}

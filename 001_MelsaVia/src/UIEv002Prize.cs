@@ -320,7 +320,7 @@ public class UIEv002Prize : UIClassBase {
     private void SetPrizeList(List<PrizeInfo> list) {
         ResetList();
         float spanPosY = 0;
-        int flagGetNum = 0;
+        int lastGotIndex = 0;
 
         for (int i = 0; i < list.Count; i++) {
             MagicUIGroupEv002PrizeInfo obj = Instantiate<MagicUIGroupEv002PrizeInfo>(prizeAchievementTemplate);
@@ -337,12 +337,12 @@ public class UIEv002Prize : UIClassBase {
             if (list[i].flagGet == true) {
                 // Ends as the index of the last obtained prize, or 0 if none is obtained, and is
                 // used to scroll it into view.
-                flagGetNum = i;
+                lastGotIndex = i;
             }
         }
         scrView.ResetPosition();
         // Runs after ResetPosition so the computed scroll value is not overwritten.
-        RepositionOn(flagGetNum, list.Count);
+        RepositionOn(lastGotIndex, list.Count);
     }
 
     // リストの折り返し再調整

@@ -123,7 +123,7 @@ public class UIIsDialog : UIClassBase
         itemGrid.Reposition();
         for(int i = 0; i < itemList.Count; i++)
         {
-            MagicUIGroupIsDialogItem item = UnityEngine.Object.Instantiate(itemTemplate) as MagicUIGroupIsDialogItem;
+            MagicUIGroupIsDialogItem item = UnityEngine.Object.Instantiate(itemTemplate);
             var itemObj = item.gameObject;
             itemObj.transform.SetParent(itemGrid.transform);
             itemObj.transform.localScale = Vector3.one;
